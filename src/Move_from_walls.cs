@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour; attaching it changes nothing.
+/// </summary>
+public class Move_from_walls : MonoBehaviour {
+
+
+
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class desactivate : MonoBehaviour {
+
+	public void Desactivate(){
+		gameObject.SetActive(false);
+	}
+}

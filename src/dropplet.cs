@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class dropplet : MonoBehaviour {
+
+    private Vector2 origin;
+
+	// Use this for initialization
+	void Start () {
+        origin.x = transform.position.x;
+        origin.y = transform.position.y;
+	}
+
+    /// <summary>
+    /// Unity only calls OnCollisionEnter2D, with a capital D, so this method as written never runs
+    /// from physics.
+    /// </summary>
+    void OnCollisionEnter2d(Collision2D col) {
+        if (col.gameObject.tag == "mur" || col.gameObject.tag == "plateforme")
+        {
+            GetComponent<Animation>().Play("droppletEnd");
+            GetComponent<SpriteRenderer>().enabled = false;
+            // Sends the drop back to where it started so it can fall again.
+            transform.position = new Vector2(origin.x, origin.y);
+        }
+    }
+   
+}
