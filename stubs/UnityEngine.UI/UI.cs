@@ -1,7 +1,6 @@
 // Stand-in for Unity's UI package (Unity is not available here; nothing is drawn): Text, Image and
 // Button hold their state. A button's press calls the handler that the scene wires to it.
-using System;
-using System.Reflection;
+using UnityEngine.Events;
 
 namespace UnityEngine.UI
 {
@@ -25,30 +24,14 @@ namespace UnityEngine.UI
     public class Button : MonoBehaviour
     {
         public bool interactable = true;
+        public UnityEvent onClick = new UnityEvent();
 
-        /// <summary>The script and public method that a press calls, with its argument, as the scene wires onClick. Not a Unity API.</summary>
-        public Component target;
-        public string method;
-        public object argument;
-
-        /// <summary>A press on the button, as a finger would make it. Not a Unity API.</summary>
+        /// <summary>A press on the button, as a finger would make it: the handlers that the scene wires to onClick run. Not a Unity API.</summary>
         public bool Press()
         {
-            if (!interactable || !isActiveAndEnabled || target == null || method == null) return false;
-            foreach (MethodInfo m in target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
-            {
-                if (m.Name != method || m.GetParameters().Length != (argument == null ? 0 : 1)) continue;
-                try
-                {
-                    m.Invoke(target, argument == null ? null : new[] { argument });
-                }
-                catch (Exception e)
-                {
-                    Engine.ReportException(e);
-                }
-                return true;
-            }
-            return false;
+            if (!interactable || !isActiveAndEnabled) return false;
+            onClick.Invoke();
+            return true;
         }
     }
 }

@@ -7,7 +7,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f;
+        float volumeValue = 1f;
         public float pitch = 1f;
         public bool mute;
         public bool loop;
@@ -16,6 +16,12 @@ namespace UnityEngine
 
         /// <summary>The clip of the last one-shot sound, for tests. Not a Unity API.</summary>
         public AudioClip lastOneShot { get; private set; }
+
+        public float volume
+        {
+            get { return volumeValue; }
+            set { volumeValue = Mathf.Clamp01(value); }
+        }
 
         public bool isPlaying { get { return playing && !paused; } }
 

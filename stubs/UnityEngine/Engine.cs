@@ -104,6 +104,9 @@ namespace UnityEngine
                 }
         }
 
+        /// <summary>The scene's root objects, in order, for the start's print command.</summary>
+        public static GameObject[] Roots() { return roots.ToArray(); }
+
         /// <summary>Every object of the scene, depth first from the roots in order.</summary>
         internal static IEnumerable<GameObject> SceneObjects()
         {

@@ -64,6 +64,15 @@ namespace UnityEngine
 
         public bool CompareTag(string tag) { return this.tag == tag; }
 
+        /// <summary>Calls the method of that name on every script of the object, as an animation event does.</summary>
+        public void SendMessage(string methodName) { SendMessage(methodName, null); }
+
+        public void SendMessage(string methodName, object value)
+        {
+            foreach (Component c in components.ToArray())
+                if (c is MonoBehaviour && !c.destroyed) Engine.Send(c, methodName, value);
+        }
+
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
         public Component AddComponent(Type type)
