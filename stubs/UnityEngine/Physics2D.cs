@@ -1,6 +1,6 @@
 // Stand-in for Unity's 2D physics (Unity is not available here), plain: bodies move by velocity,
 // gravity and forces; colliders are boxes in world space; overlaps send trigger and collision
-// messages; there is no collision response.
+// messages; the only response is that a moving body is put back out of a solid without a body.
 using System;
 using System.Collections.Generic;
 
@@ -243,7 +243,9 @@ namespace UnityEngine
                     if ((ra == null && rb == null) || ra == rb) continue;
                     if (ignored.Contains(Key(a.gameObject.layer, b.gameObject.layer))) continue;
                     if (!boxes[a].Intersects(boxes[b])) continue;
-                    now[Tuple.Create(a, b)] = a.isTrigger || b.isTrigger;
+                    bool trigger = a.isTrigger || b.isTrigger;
+                    now[Tuple.Create(a, b)] = trigger;
+                    if (!trigger) Separate(a, ra, boxes[a], b, rb, boxes[b]);
                 }
             var previous = contacts;
             contacts = now;
@@ -251,6 +253,29 @@ namespace UnityEngine
                 Notify(pair.Key.Item1, pair.Key.Item2, pair.Value, previous.ContainsKey(pair.Key) ? "Stay2D" : "Enter2D");
             foreach (var pair in previous)
                 if (!now.ContainsKey(pair.Key)) Notify(pair.Key.Item1, pair.Key.Item2, pair.Value, "Exit2D");
+        }
+
+        static bool Moves(Rigidbody2D body) { return body != null && !body.isKinematic; }
+
+        // A moving body that meets a solid of the scene is put back against it and stops going into it,
+        // so that it stands on floors and stays outside walls. Bodies meeting bodies pass through.
+        static void Separate(Collider2D a, Rigidbody2D ra, Bounds ba, Collider2D b, Rigidbody2D rb, Bounds bb)
+        {
+            if (Moves(ra) == Moves(rb)) return;
+            if (Moves(rb))
+            {
+                Separate(b, rb, bb, a, ra, ba);
+                return;
+            }
+            float left = bb.max.x - ba.min.x, right = ba.max.x - bb.min.x, down = bb.max.y - ba.min.y, up = ba.max.y - bb.min.y;
+            float push = Math.Min(Math.Min(left, right), Math.Min(down, up));
+            if (push <= 0f) return;
+            Vector3 p = ra.transform.position;
+            if (push == down) { p.y += down; if (ra.velocity.y < 0f) ra.velocity.y = 0f; }
+            else if (push == up) { p.y -= up; if (ra.velocity.y > 0f) ra.velocity.y = 0f; }
+            else if (push == left) { p.x += left; if (ra.velocity.x < 0f) ra.velocity.x = 0f; }
+            else { p.x -= right; if (ra.velocity.x > 0f) ra.velocity.x = 0f; }
+            ra.transform.position = p;
         }
 
         static void Notify(Collider2D a, Collider2D b, bool trigger, string what)
