@@ -14,7 +14,7 @@ public static class Scenes
     public static void Provide()
     {
         SceneManager.Provide(Title, TitleScene.Build);
-        SceneManager.Provide(WorldMap, () => { });
+        SceneManager.Provide(WorldMap, WorldMapScene.Build);
         SceneManager.Provide(Level, () => { });
     }
 

@@ -32,9 +32,7 @@ public class charg_my_lvl : MonoBehaviour {
 	/// </summary>
 	public void is_my_lvl(){
 
-		// The key here is "nameOflevel" with a lowercase l, which differs from "nameOfLevel" used
-		// in other files.
-		string checkdiff = PlayerPrefs.GetString("nameOflevel");
+		string checkdiff = PlayerPrefs.GetString("nameOfLevel");
 		string currentLvl = PlayerPrefs.GetString("currentLvl");
 
 
@@ -42,14 +40,14 @@ public class charg_my_lvl : MonoBehaviour {
 		// this check always passes.
 		if(checkdiff!= null){
 			if(checkdiff != currentLvl){
-				PlayerPrefs.SetFloat(PlayerPrefs.GetString("nameOflevel")+"millieme",0f);
-				PlayerPrefs.SetFloat(PlayerPrefs.GetString("nameOflevel")+"centieme",0f);
-				PlayerPrefs.SetInt(PlayerPrefs.GetString("nameOflevel")+"minute",0);
+				PlayerPrefs.SetFloat(PlayerPrefs.GetString("nameOfLevel")+"millieme",0f);
+				PlayerPrefs.SetFloat(PlayerPrefs.GetString("nameOfLevel")+"centieme",0f);
+				PlayerPrefs.SetInt(PlayerPrefs.GetString("nameOfLevel")+"minute",0);
 				GetComponent<SaveAndLoad>().delect_all();
 			}else{		
-				PlayerPrefs.GetFloat(PlayerPrefs.GetString("nameOflevel")+"millieme");
-				PlayerPrefs.GetFloat(PlayerPrefs.GetString("nameOflevel")+"centieme");
-				PlayerPrefs.GetInt(PlayerPrefs.GetString("nameOflevel")+"minute");
+				PlayerPrefs.GetFloat(PlayerPrefs.GetString("nameOfLevel")+"millieme");
+				PlayerPrefs.GetFloat(PlayerPrefs.GetString("nameOfLevel")+"centieme");
+				PlayerPrefs.GetInt(PlayerPrefs.GetString("nameOfLevel")+"minute");
 				PlayerPrefs.Save();
 			}
 		}

@@ -35,10 +35,10 @@ public class detection_object : MonoBehaviour
         if(Input.touchCount==1){
             if(Input.GetTouch(0).phase == TouchPhase.Began){
                 if(rab.collider != null){
-                    // Starts the level only if reached, saving "level" plus its number for the
+                    // Starts the level only if reached, saving "level N" for the
                     // level scene to read.
                     if(PlayerPrefs.GetInt("map_lvl") >= int.Parse(rab.collider.name)){
-                        PlayerPrefs.SetString("nameOfLevel","level"+rab.collider.name);
+                        PlayerPrefs.SetString("nameOfLevel","level "+rab.collider.name);
                         UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("Untitled");
                     }
                 }

@@ -44,7 +44,7 @@ public class touch_pastille : MonoBehaviour
       {
 
         _camera.gameObject.GetComponent<AudioSource>().Play();
-        if (PlayerPrefs.GetInt("sound") == 0)
+        if (PlayerPrefs.GetInt("Sound") == 0)
           GameObject.Find("img_poule").GetComponent<AudioSource>().Play();
         GameObject.Find("S_Holy_s").transform.position = transform.position;
         poule = GameObject.Find("img_poule");
