@@ -15,7 +15,8 @@ public static class Scenes
     {
         SceneManager.Provide(Title, TitleScene.Build);
         SceneManager.Provide(WorldMap, WorldMapScene.Build);
-        SceneManager.Provide(Level, () => { });
+        SceneManager.Provide(Level, LevelScene.Build);
+        LevelPrefabs.Provide();
     }
 
     /// <summary>Starts a scene as the player would reach it, with the save as it is now: for tests.</summary>

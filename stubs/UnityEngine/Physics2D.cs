@@ -58,7 +58,9 @@ namespace UnityEngine
     {
         public Vector2 velocity;
         public float gravityScale = 1f;
-        public float mass = 1f;
+        float massValue = 1f;
+        /// <summary>As in Unity, a mass below 0.0001 is held at 0.0001.</summary>
+        public float mass { get { return massValue; } set { massValue = Math.Max(value, 0.0001f); } }
         public bool isKinematic;
         public float angularVelocity;
 
@@ -245,7 +247,8 @@ namespace UnityEngine
                     if (!boxes[a].Intersects(boxes[b])) continue;
                     bool trigger = a.isTrigger || b.isTrigger;
                     now[Tuple.Create(a, b)] = trigger;
-                    if (!trigger) Separate(a, ra, boxes[a], b, rb, boxes[b]);
+                    // Bounds as they are now: a body already put back by another of its colliders is not pushed twice.
+                    if (!trigger) Separate(a, ra, a.bounds, b, rb, b.bounds);
                 }
             var previous = contacts;
             contacts = now;
@@ -258,7 +261,7 @@ namespace UnityEngine
         static bool Moves(Rigidbody2D body) { return body != null && !body.isKinematic; }
 
         // A moving body that meets a solid of the scene is put back against it and stops going into it,
-        // so that it stands on floors and stays outside walls. Bodies meeting bodies pass through.
+        // so that it stands on floors (sliding to a stop on them) and stays outside walls. Bodies meeting bodies pass through.
         static void Separate(Collider2D a, Rigidbody2D ra, Bounds ba, Collider2D b, Rigidbody2D rb, Bounds bb)
         {
             if (Moves(ra) == Moves(rb)) return;
@@ -271,7 +274,14 @@ namespace UnityEngine
             float push = Math.Min(Math.Min(left, right), Math.Min(down, up));
             if (push <= 0f) return;
             Vector3 p = ra.transform.position;
-            if (push == down) { p.y += down; if (ra.velocity.y < 0f) ra.velocity.y = 0f; }
+            if (push == down)
+            {
+                p.y += down;
+                if (ra.velocity.y < 0f) ra.velocity.y = 0f;
+                // Standing on it, the body slides to a stop by friction (Unity's default material: 0.4).
+                float slow = 0.4f * Math.Abs(gravity.y) * ra.gravityScale * Time.fixedDeltaTime;
+                ra.velocity.x = Math.Sign(ra.velocity.x) * Math.Max(0f, Math.Abs(ra.velocity.x) - slow);
+            }
             else if (push == up) { p.y -= up; if (ra.velocity.y > 0f) ra.velocity.y = 0f; }
             else if (push == left) { p.x += left; if (ra.velocity.x < 0f) ra.velocity.x = 0f; }
             else { p.x -= right; if (ra.velocity.x > 0f) ra.velocity.x = 0f; }
