@@ -71,6 +71,7 @@ namespace UnityEngine
 
         internal static void Register(Component c)
         {
+            Changed();
             if (c is MonoBehaviour) behaviours.Add(c);
             if (awakeSuspended > 0) pendingAwake.Add(c);
             else Awaken(c);
@@ -107,20 +108,53 @@ namespace UnityEngine
         /// <summary>The scene's root objects, in order, for the start's print command.</summary>
         public static GameObject[] Roots() { return roots.ToArray(); }
 
-        /// <summary>Every object of the scene, depth first from the roots in order.</summary>
-        internal static IEnumerable<GameObject> SceneObjects()
+        static List<GameObject> sceneObjects;
+        static List<Component> sceneComponents;
+        static List<Collider2D> sceneColliders;
+
+        /// <summary>The scene's objects or components have changed: the lists below are made again when next asked for.</summary>
+        internal static void Changed()
         {
-            foreach (GameObject root in roots.ToArray())
-                foreach (Transform t in Transform.Walk(root.transform, true))
-                    yield return t.gameObject;
+            sceneObjects = null;
+            sceneComponents = null;
+            sceneColliders = null;
+        }
+
+        /// <summary>Every object of the scene, depth first from the roots in order.</summary>
+        internal static List<GameObject> SceneObjects()
+        {
+            if (sceneObjects != null) return sceneObjects;
+            var list = new List<GameObject>();
+            var stack = new Stack<Transform>();
+            for (int i = roots.Count - 1; i >= 0; i--) stack.Push(roots[i].transform);
+            while (stack.Count > 0)
+            {
+                Transform t = stack.Pop();
+                list.Add(t.gameObject);
+                for (int i = t.children.Count - 1; i >= 0; i--) stack.Push(t.children[i]);
+            }
+            return sceneObjects = list;
+        }
+
+        /// <summary>Every collider of the scene, in the same order.</summary>
+        internal static List<Collider2D> Colliders()
+        {
+            if (sceneColliders != null) return sceneColliders;
+            var list = new List<Collider2D>();
+            foreach (Component c in Components())
+                if (c is Collider2D col) list.Add(col);
+            return sceneColliders = list;
         }
 
         /// <summary>Every component of the scene, in the same order.</summary>
-        internal static IEnumerable<Component> Components()
+        internal static List<Component> Components()
         {
+            if (sceneComponents != null) return sceneComponents;
+            var list = new List<Component>();
             foreach (GameObject go in SceneObjects())
-                foreach (Component c in go.components.ToArray())
-                    if (!c.destroyed) yield return c;
+                foreach (Component c in go.components)
+                    if (!c.destroyed) list.Add(c);
+            return sceneComponents = list;
         }
 
         static MethodInfo FindMessage(Type type, string name)
@@ -238,11 +272,13 @@ namespace UnityEngine
                 Transform t = go.transform;
                 if (t.parentValue != null) t.parentValue.children.Remove(t);
                 else roots.Remove(go);
+                Changed();
             }
             else if (obj is Component c && !(c is Transform))
             {
                 DestroyComponent(c);
                 c.gameObject.components.Remove(c);
+                Changed();
             }
             else if (!(obj is Component)) obj.destroyed = true;
         }
@@ -267,6 +303,7 @@ namespace UnityEngine
         {
             foreach (GameObject root in roots.ToArray()) DestroyNow(root);
             roots.Clear();
+            Changed();
             behaviours.Clear();
             pendingAwake.Clear();
             pendingDestroy.Clear();

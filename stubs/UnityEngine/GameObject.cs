@@ -34,6 +34,7 @@ namespace UnityEngine
             components.Add(transformValue);
             if (parent != null) transformValue.AttachTo(parent);
             else if (!isTemplate) Engine.roots.Add(this);
+            Engine.Changed();
         }
 
         public Transform transform { get { return transformValue; } }

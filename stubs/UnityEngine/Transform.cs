@@ -15,30 +15,34 @@ namespace UnityEngine
         internal Quaternion localRotationValue = Quaternion.identity;
         internal Vector3 localScaleValue = Vector3.one;
 
+        /// <summary>Counts the moves of every transform, so that what depends on where things are can be kept until the next move.</summary>
+        internal static int version;
+
         internal void AttachTo(Transform parent)
         {
+            version++;
             parentValue = parent;
             parent.children.Add(this);
         }
 
-        public Vector3 localPosition { get { return localPositionValue; } set { localPositionValue = value; } }
-        public Quaternion localRotation { get { return localRotationValue; } set { localRotationValue = value; } }
-        public Vector3 localScale { get { return localScaleValue; } set { localScaleValue = value; } }
+        public Vector3 localPosition { get { return localPositionValue; } set { version++; localPositionValue = value; } }
+        public Quaternion localRotation { get { return localRotationValue; } set { version++; localRotationValue = value; } }
+        public Vector3 localScale { get { return localScaleValue; } set { version++; localScaleValue = value; } }
 
         public Vector3 position
         {
             get { return parentValue == null ? localPositionValue : parentValue.TransformPoint(localPositionValue); }
-            set { localPositionValue = parentValue == null ? value : parentValue.InverseTransformPoint(value); }
+            set { version++; localPositionValue = parentValue == null ? value : parentValue.InverseTransformPoint(value); }
         }
 
         public Quaternion rotation
         {
             get { return parentValue == null ? localRotationValue : parentValue.rotation * localRotationValue; }
-            set { localRotationValue = parentValue == null ? value : Quaternion.Inverse(parentValue.rotation) * value; }
+            set { version++; localRotationValue = parentValue == null ? value : Quaternion.Inverse(parentValue.rotation) * value; }
         }
 
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotationValue.eulerAngles; } set { localRotationValue = Quaternion.Euler(value); } }
+        public Vector3 localEulerAngles { get { return localRotationValue.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 
         public Vector3 lossyScale
         {
@@ -87,6 +91,7 @@ namespace UnityEngine
         public void SetParent(Transform parent, bool worldPositionStays)
         {
             if (parent == parentValue) return;
+            version++;
             Vector3 p = position, s = lossyScale;
             Quaternion r = rotation;
             if (parentValue != null) parentValue.children.Remove(this);
@@ -94,6 +99,7 @@ namespace UnityEngine
             parentValue = null;
             if (parent != null) AttachTo(parent);
             else if (!gameObject.isTemplate && !destroyed) Engine.roots.Add(gameObject);
+            Engine.Changed();
             if (!worldPositionStays) return;
             position = p;
             rotation = r;
@@ -143,7 +149,7 @@ namespace UnityEngine
         public void Rotate(Vector3 eulers, Space relativeTo)
         {
             Quaternion q = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self) localRotationValue = localRotationValue * q;
+            if (relativeTo == Space.Self) localRotation = localRotationValue * q;
             else rotation = q * rotation;
         }
 
