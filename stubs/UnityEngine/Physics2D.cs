@@ -104,15 +104,26 @@ namespace UnityEngine
             yield return (Vector3)offset;
         }
 
+        /// <summary>What the shape's size depends on besides the transforms.</summary>
+        internal virtual Vector4Key Shape() { return new Vector4Key(offset.x, offset.y, 0f, 0f); }
+
+        Bounds cached;
+        int cachedVersion = -1;
+        Vector4Key cachedShape;
+
         public Bounds bounds
         {
             get
             {
+                Vector4Key shape = Shape();
+                if (cachedVersion == Transform.version && shape.Same(cachedShape)) return cached;
                 var points = new List<Vector3>();
                 foreach (Vector3 p in LocalPoints()) points.Add(transform.TransformPoint(p));
                 Bounds b = Bounds.FromPoints(points);
                 b.center = new Vector3(b.center.x, b.center.y, transform.position.z);
-                return b;
+                cachedVersion = Transform.version;
+                cachedShape = shape;
+                return cached = b;
             }
         }
 
@@ -126,16 +137,25 @@ namespace UnityEngine
         }
     }
 
+    internal struct Vector4Key
+    {
+        readonly float a, b, c, d;
+        public Vector4Key(float a, float b, float c, float d) { this.a = a; this.b = b; this.c = c; this.d = d; }
+        public bool Same(Vector4Key o) { return a == o.a && b == o.b && c == o.c && d == o.d; }
+    }
+
     public class BoxCollider2D : Collider2D
     {
         public Vector2 size = Vector2.one;
         internal override IEnumerable<Vector3> LocalPoints() { return Box(offset, size); }
+        internal override Vector4Key Shape() { return new Vector4Key(offset.x, offset.y, size.x, size.y); }
     }
 
     public class CircleCollider2D : Collider2D
     {
         public float radius = 0.5f;
         internal override IEnumerable<Vector3> LocalPoints() { return Box(offset, new Vector2(radius * 2f, radius * 2f)); }
+        internal override Vector4Key Shape() { return new Vector4Key(offset.x, offset.y, radius, 0f); }
     }
 
     public class EdgeCollider2D : Collider2D
@@ -146,6 +166,8 @@ namespace UnityEngine
         {
             foreach (Vector2 p in points) yield return (Vector3)(p + offset);
         }
+
+        internal override Vector4Key Shape() { return new Vector4Key(offset.x, offset.y, points.Length, System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(points)); }
     }
 
     public class PolygonCollider2D : Collider2D
@@ -156,6 +178,8 @@ namespace UnityEngine
         {
             foreach (Vector2 p in points) yield return (Vector3)(p + offset);
         }
+
+        internal override Vector4Key Shape() { return new Vector4Key(offset.x, offset.y, points.Length, System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(points)); }
     }
 
     /// <summary>What a collision message tells a script: the other object and both colliders.</summary>
@@ -217,8 +241,8 @@ namespace UnityEngine
 
         static IEnumerable<Collider2D> Live()
         {
-            foreach (Component c in Engine.Components())
-                if (c is Collider2D col && Live(col)) yield return col;
+            foreach (Collider2D col in Engine.Colliders())
+                if (Live(col)) yield return col;
         }
 
         internal static void Step(float dt)
@@ -237,10 +261,12 @@ namespace UnityEngine
                 boxes[c] = c.bounds;
                 owners[c] = c.attachedRigidbody;
             }
+            // Only pairs with a body can meet: each is taken once, from its body's side.
             for (int i = 0; i < all.Count; i++)
-                for (int j = i + 1; j < all.Count; j++)
+                for (int j = 0; owners[all[i]] != null && j < all.Count; j++)
                 {
-                    Collider2D a = all[i], b = all[j];
+                    if (j == i || (owners[all[j]] != null && j < i)) continue;
+                    Collider2D a = all[Math.Min(i, j)], b = all[Math.Max(i, j)];
                     Rigidbody2D ra = owners[a], rb = owners[b];
                     if ((ra == null && rb == null) || ra == rb) continue;
                     if (ignored.Contains(Key(a.gameObject.layer, b.gameObject.layer))) continue;
