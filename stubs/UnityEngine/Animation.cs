@@ -16,8 +16,9 @@ namespace UnityEngine
 
         public bool Play(string animation)
         {
+            // Reported when the clip changes, not at each call of a script that plays it every frame.
+            if (animation != lastPlayed) Engine.Report("animation: " + name + " plays " + animation);
             lastPlayed = animation;
-            Engine.Report("animation: " + name + " plays " + animation);
             return true;
         }
 
@@ -37,8 +38,8 @@ namespace UnityEngine
 
         public void Play(string stateName, int layer, float normalizedTime)
         {
+            if (stateName != lastPlayed) Engine.Report("animation: " + name + " plays " + stateName);
             lastPlayed = stateName;
-            Engine.Report("animation: " + name + " plays " + stateName);
         }
 
         public void SetBool(string name, bool value) { bools[name] = value; }
