@@ -76,11 +76,12 @@ public static class PlayerPrefab
         GameObject capteurSub = Make.Obj("capteur_sub", poule, 0.55f, 0.2f);
         GameObject capteurSub2 = Make.Obj("capteur_sub2", poule, 0.55f, -0.2f);
 
-        poule.With<update_info>(u => { u.sol = sol.transform; u.is_sol = (1 << 10) | (1 << 12); });
+        poule.With<update_info>(u => { u.sol = sol.transform; u.is_sol = (1 << 10) | (1 << 12); u.vitesse = 0.05f; });
         poule.With<f_etat>();
         poule.With<input>();
         poule.With<input_poule>(i =>
         {
+            i.saut = 800;
             i.parachute = parachute.GetComponent<SpriteRenderer>();
             i.para_off = parachuteOff.GetComponent<SpriteRenderer>();
             i.divingSuit = divingSuit.GetComponent<SpriteRenderer>();

@@ -17,6 +17,7 @@ public static class Scenes
         SceneManager.Provide(WorldMap, WorldMapScene.Build);
         SceneManager.Provide(Level, LevelScene.Build);
         LevelPrefabs.Provide();
+        MovePrefabs.Provide();
     }
 
     /// <summary>Starts a scene as the player would reach it, with the save as it is now: for tests.</summary>

@@ -87,7 +87,7 @@ public class LevelTests : GameTest
     {
         Play("level 2");
         Release();
-        Engine.RunSeconds(1f);
+        Engine.RunSeconds(0.3f);
 
         Program.Press("Canvas/pause");
         Vector3 poule = At("poule(Clone)"), robot = At("robot(Clone)");
@@ -96,7 +96,7 @@ public class LevelTests : GameTest
         Near(poule, At("poule(Clone)"));
         Near(robot, At("robot(Clone)"));
         Program.Press("Canvas/pause");
-        Engine.RunSeconds(1f);
+        Engine.RunSeconds(0.3f);
         Assert.NotEqual(poule, At("poule(Clone)"));
         Assert.NotEqual(robot, At("robot(Clone)"));
 

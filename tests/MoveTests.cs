@@ -1,0 +1,62 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+public class MoveTests : GameTest
+{
+    /// <summary>
+    /// Starts a level after a first launch (no key held), with the powers named (their keys at 1):
+    /// the hen waits at the start door.
+    /// </summary>
+    static GameObject Play(string level, params string[] powers)
+    {
+        PlayerPrefs.SetString("key", "FALSE");
+        PlayerPrefs.SetString("nameOfLevel", level);
+        PlayerPrefs.SetString("language", "english");
+        foreach (string power in powers) PlayerPrefs.SetInt(power, 1);
+        Scenes.Open(Scenes.Level);
+        return GameObject.Find("poule(Clone)");
+    }
+
+    static void RunUntil(Func<bool> done, float seconds)
+    {
+        for (int i = 0; i < seconds * 60f && !done(); i++) Engine.Step();
+        Assert.True(done(), "not within " + seconds + " s");
+    }
+
+    [Fact]
+    public void Swipes_turn_and_run_the_hen_a_tap_jumps_a_swipe_down_drops_walls_stop_it_bumpers_launch_it()
+    {
+        GameObject poule = Play("level 5", "swapeDown");
+        Transform hen = poule.transform;
+
+        // A left swipe ends the intro: the hen turns left and runs until the wall stops it.
+        Program.Run("swipe 1300 540 900 540");
+        Engine.RunSeconds(0.6f);
+        Assert.True(hen.localScale.x < 0f);
+        float x = hen.position.x;
+        Engine.RunSeconds(0.3f);
+        Assert.Equal(x, hen.position.x, 2);
+        Assert.True(x < 0f);
+
+        Program.Run("swipe 900 540 1300 540");
+        Assert.True(hen.localScale.x > 0f);
+        Engine.RunSeconds(1f);
+        Assert.True(hen.position.x > x + 2.5f);
+
+        // A tap jumps onto the platform (top 0.25); a swipe down drops through it to the floor.
+        Program.Run("tap 960 540");
+        Assert.Equal(1, PlayerPrefs.GetInt("nb_jump"));
+        Engine.RunSeconds(0.5f);
+        Assert.Equal(0.6f, hen.position.y, 2);
+        Program.Run("swipe 960 700 960 300");
+        Engine.RunSeconds(0.5f);
+        Assert.Equal(-0.35f, hen.position.y, 2);
+        Assert.True(hen.position.x < 7.5f);
+
+        // The bumper at x 10 launches it high.
+        RunUntil(() => hen.position.y > 1.5f, 2f);
+        Assert.Contains("sound: music plays bumper", lines);
+        Assert.Empty(Engine.Errors);
+    }
+}
