@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The prefabs of the movement, water, pipe and power levels (levels 3 and 5-9), loaded by name
-/// from the rows of Resources/Parsed_Levels: a pass-through platform and a bumper. Each is laid
-/// out from what its scripts look up.
+/// from the rows of Resources/Parsed_Levels: a pass-through platform, a bumper and the jetpack
+/// station. Each is laid out from what its scripts look up.
 /// </summary>
 public static class MovePrefabs
 {
@@ -13,6 +13,7 @@ public static class MovePrefabs
     {
         Resources.Provide("plateforme", PassThrough);
         Resources.Provide("bumper", Bumper);
+        Resources.Provide("JPtransformeur", JetpackStation);
     }
 
     static GameObject Sprite(string name, GameObject parent = null, bool shown = true, float x = 0f, float y = 0f)
@@ -44,5 +45,27 @@ public static class MovePrefabs
         pad.Box(0.8f, 0.3f);
         pad.With<bumperAnim>();
         return bumper;
+    }
+
+    /// <summary>
+    /// The jetpack station (tag "jet"): its tall trigger gives the jetpack to a player with the
+    /// power, or takes it back; its Animation plays the hand-over (a clip of one second, while the
+    /// player is drawn onto the station); anim_game_play_jet shows the
+    /// finger hints "doight", "doight2", "input1" and "input2" while the player stands still.
+    /// </summary>
+    static GameObject JetpackStation()
+    {
+        // The hand-over clip lasts a second: the player is drawn onto the station meanwhile.
+        GameObject station = Sprite("JPtransformeur").Tagged("jet").Has<Animation>(a => a.AddClip(new AnimationClip { length = 1f }, "activ_jet"));
+        station.Box(1f, 3f, true);
+        Sprite("doight", station, false, -0.3f, 1.5f);
+        Sprite("doight2", station, false, 0.3f, 1.8f);
+        Sprite("input1", station, false, -0.3f, 2.2f);
+        Sprite("input2", station, false, 0.3f, 2.2f);
+        station.With<commun_anim>();
+        station.With<end_jet>();
+        station.With<anim_game_play_jet>();
+        station.With<jetpack>();
+        return station;
     }
 }

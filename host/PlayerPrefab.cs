@@ -19,7 +19,9 @@ public static class PlayerPrefab
         GameObject poule = Make.Obj("poule").Scaled(0.7f, 0.7f);
         poule.With<Rigidbody2D>(r => { r.gravityScale = 2f; r.mass = 2f; r.freezeRotation = true; });
         poule.Box(0.8f, 1f);
-        poule.With<EdgeCollider2D>(e => e.points = new[] { new Vector2(-0.4f, -0.5f), new Vector2(0.4f, -0.5f) });
+        // The edge at the feet is off (death switches it off too): on, each trigger that the player
+        // enters would also hear it as a second "poule(Clone)", and the jetpack station toggles twice.
+        poule.With<EdgeCollider2D>(e => { e.points = new[] { new Vector2(-0.4f, -0.5f), new Vector2(0.4f, -0.5f) }; e.enabled = false; });
         poule.With<Animation>();
 
         // corp: child 0 holds the stomp particles; child 1 "roues" the wheels, whose first child

@@ -59,4 +59,40 @@ public class MoveTests : GameTest
         Assert.Contains("sound: music plays bumper", lines);
         Assert.Empty(Engine.Errors);
     }
+
+    [Fact]
+    public void A_hold_in_the_air_opens_the_parachute_a_station_toggles_the_jetpack_that_thrusts_drains_and_refills()
+    {
+        GameObject poule = Play("level 6", "parachute", "jetPack");
+        Transform hen = poule.transform;
+        update_info info = poule.GetComponent<update_info>();
+
+        // A jump lands within 0.6 s; held in the air, the parachute opens and the hen sinks slowly.
+        Program.Run("swipe 900 540 1300 540");
+        Program.Run("tap 960 540");
+        Program.Run("hold 960 540 40");
+        Assert.Contains("sound: music plays parachute_open", lines);
+        Assert.True(hen.position.y > -0.2f);
+
+        // The station at x 6 gives the jetpack and draws the hen onto it.
+        RunUntil(() => info.jetpack && !info.animate, 4f);
+        Assert.Equal(6f, hen.position.x, 1);
+        GameObject fuel = GameObject.Find("jetFuel");
+        Assert.True(fuel.GetComponent<SpriteRenderer>().enabled);
+
+        // Two fingers thrust straight up and drain the fuel; standing still refills it.
+        Program.Run("hold2 400 540 1500 540 30");
+        Assert.True(hen.position.y > 0.3f);
+        Assert.True(fuel.transform.localScale.x < 0.9f);
+        Engine.RunSeconds(2f);
+        Assert.Equal(-0.35f, hen.position.y, 2);
+        Assert.Equal(1f, fuel.transform.localScale.x);
+
+        // One finger on the right flies right, into the station at x 11, which takes the jetpack back.
+        Program.Run("hold 1500 540 60");
+        RunUntil(() => !info.jetpack, 2f);
+        Assert.False(fuel.GetComponent<SpriteRenderer>().enabled);
+        Assert.Equal(11f, hen.position.x, 1);
+        Assert.Empty(Engine.Errors);
+    }
 }

@@ -1,16 +1,27 @@
 // Stand-in for Unity's legacy Animation, the Animator and the ParticleSystem (Unity is not available
-// here; nothing is drawn): they hold what was last asked of them. An animation is over at once; its
-// events are fired by the start's "event" command, as a clip would fire them.
+// here; nothing is drawn): they hold what was last asked of them. An animation is over at once unless
+// the prefab gave its clip a length (AddClip); its events are fired by the start's "event" command,
+// as a clip would fire them.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
+    public class AnimationClip : Object
+    {
+        public float length;
+    }
+
     public class Animation : Behaviour
     {
         /// <summary>The clip last played, or null. Not a Unity API.</summary>
         public string lastPlayed { get; private set; }
 
-        public bool isPlaying { get { return false; } }
+        Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
+        float playingUntil = float.NegativeInfinity;
+
+        public bool isPlaying { get { return Time.time < playingUntil; } }
+
+        public void AddClip(AnimationClip clip, string newName) { clips[newName] = clip; }
 
         public bool Play() { return Play("default"); }
 
@@ -18,12 +29,16 @@ namespace UnityEngine
         {
             // Reported when the clip changes, not at each call of a script that plays it every frame.
             if (animation != lastPlayed) Engine.Report("animation: " + name + " plays " + animation);
+            // As in Unity, a clip already playing goes on without rewinding.
+            if (animation == lastPlayed && isPlaying) return true;
             lastPlayed = animation;
+            AnimationClip clip;
+            playingUntil = clips.TryGetValue(animation, out clip) ? Time.time + clip.length : float.NegativeInfinity;
             return true;
         }
 
-        public void Stop() { }
-        public void Stop(string name) { }
+        public void Stop() { playingUntil = float.NegativeInfinity; }
+        public void Stop(string name) { if (name == lastPlayed) Stop(); }
     }
 
     public class Animator : Behaviour
