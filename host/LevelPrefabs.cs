@@ -121,14 +121,15 @@ public static class LevelPrefabs
 
     /// <summary>
     /// A floor bar with a row of unlit bulbs above it (tag "ampoule", sortingOrder -1); once all
-    /// are lit, active_new_visu raises its bridge "visu" and plays "barre_star".
+    /// are lit, active_new_visu raises its bridge "visu" and plays "barre_star" ("barre_star_4" on
+    /// the bar of ten).
     /// </summary>
-    static GameObject BulbBar(string name, int bulbs)
+    public static GameObject BulbBar(string name, int bulbs)
     {
         GameObject bar = Sprite(name).OnLayer(Ground);
         bar.Box(bulbs * 0.6f, 0.4f).offset = new Vector2(0f, -0.2f);
         GameObject visu = Sprite("visu", bar).Has<Animation>();
-        Make.Obj("barre_star", bar).Has<ParticleSystem>();
+        Make.Obj(bulbs == 10 ? "barre_star_4" : "barre_star", bar).Has<ParticleSystem>();
         for (int i = 0; i < bulbs; i++)
         {
             GameObject bulb = Sprite("ampoule", bar, true, (i - (bulbs - 1) / 2f) * 0.6f, 0.3f).Tagged("ampoule");

@@ -57,7 +57,7 @@ public static class PlayerPrefab
         Make.Obj("smoke_R", jetPack, 0.3f, -0.3f).Has<ParticleSystem>().Off();
         Sprite("deathIncinerated", poule);
         Make.Obj("DetectorAmpoule", poule).Box(0.8f, 1f, true);
-        Make.Obj("secret", poule).Box(0.8f, 1f, true);
+        Transform secret = Make.Obj("secret", poule).Box(0.8f, 1f, true).transform;
         GameObject waterWheel = Sprite("waterWheel", poule);
         waterWheel.With<waterWheelRotation>(w => w.player = poule);
         GameObject light = Make.Obj("Light", poule).Has<Light>();
@@ -134,6 +134,7 @@ public static class PlayerPrefab
             c.mur = 1 << (int)MyLayers.MUR;
         });
         poule.With<ending_player>();
+        poule.With<capteur_secret>(c => { c.elem = secret; c.is_secret = 1 << CollectPrefabs.Secret; });
 
         foreach (Transform t in poule.GetComponentsInChildren<Transform>(true)) t.gameObject.layer = Layer;
         return poule;

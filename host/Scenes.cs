@@ -17,6 +17,7 @@ public static class Scenes
         SceneManager.Provide(WorldMap, WorldMapScene.Build);
         SceneManager.Provide(Level, LevelScene.Build);
         LevelPrefabs.Provide();
+        CollectPrefabs.Provide();
         MovePrefabs.Provide();
     }
 

@@ -76,7 +76,8 @@ public class camera : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The camera shows the altar while the key appears on it, then gives the player back.
+	/// The camera shows the altar while the key appears on it, then gives the player back, and the
+	/// compass that origin turned off, which now leads to the altar.
 	/// </summary>
 	IEnumerator show_key (update_info update) {
 		update.cam_move = true;
@@ -85,6 +86,9 @@ public class camera : MonoBehaviour {
 		yield return new WaitForSeconds (2.0f);
 		update.cam_move = false;
 		update.key_activ = false;
+		Compas_Behaviour compas = GameObject.Find ("Main Camera/Compas").GetComponent<Compas_Behaviour> ();
+		compas.enabled = true;
+		compas.activate ();
 	}
 
 	/// <summary>

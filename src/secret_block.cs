@@ -38,6 +38,15 @@ public class secret_block : MonoBehaviour {
   }
 
   /// <summary>
+  /// the player touches this block: it and its neighbours fade
+  /// </summary>
+  void OnTriggerEnter2D(Collider2D other)
+  {
+    if (other.gameObject.name == "poule(Clone)")
+      masse_desac(gameObject, GameObject.FindGameObjectsWithTag("secret"));
+  }
+
+  /// <summary>
   /// disparition du block en l'espace d'un certain temps (10 frames a peu près)
   /// </summary>
   public bool reaparition()
