@@ -85,6 +85,7 @@ public static class LevelScene
 
         GameObject shop = Picture("shop", canvas).Off();
         Picture("close", shop).Button(buttons.CloseShop);
+        EndPrefabs.Shop(shop);
 
         GameObject panel = Picture("game_over", canvas).Off();
         camera level = cam.AddComponent<camera>();

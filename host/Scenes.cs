@@ -19,6 +19,7 @@ public static class Scenes
         LevelPrefabs.Provide();
         CollectPrefabs.Provide();
         MovePrefabs.Provide();
+        EndPrefabs.Provide();
     }
 
     /// <summary>Starts a scene as the player would reach it, with the save as it is now: for tests.</summary>

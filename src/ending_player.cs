@@ -177,11 +177,13 @@ public class ending_player : MonoBehaviour
 		// Runs after All_rubis is updated, so the rubis thresholds see the count including this
 		// level.
 		check_achievement();
-		// Written on every finish, not only when highertime returns true, so a slower run
-		// overwrites a faster record.
-		PlayerPrefs.SetInt(lvl_name + "Recordminute", text.get_minute());
-		PlayerPrefs.SetFloat(lvl_name + "Recordcentieme", text.get_centieme());
-		PlayerPrefs.SetFloat(lvl_name + "Recordmillieme", text.get_millieme());
+		// The best time is written only when this run is faster, so a slower run keeps the record.
+		if (highertime())
+		{
+			PlayerPrefs.SetInt(lvl_name + "Recordminute", text.get_minute());
+			PlayerPrefs.SetFloat(lvl_name + "Recordcentieme", text.get_centieme());
+			PlayerPrefs.SetFloat(lvl_name + "Recordmillieme", text.get_millieme());
+		}
 		// Score in thousandths: minutes times 60000, plus centieme times 1000, plus millieme times
 		// 10. 1 min, 23 and 4 give 60000 + 23000 + 40 = 83040. The leaderboard index is the level
 		// number minus one, so the level number must be from 1 to 100.

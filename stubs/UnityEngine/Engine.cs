@@ -1,6 +1,7 @@
 // Stand-in for Unity's player loop (Unity is not available here). Not a Unity API: the start (host/)
 // and the tests drive frames through it. Each frame: Start, FixedUpdate steps with the 2D physics,
-// Update, coroutines, LateUpdate, then the deferred Destroy with OnDestroy.
+// Update, Start of the scripts that came during Update, coroutines, LateUpdate, then the deferred
+// Destroy with OnDestroy.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -223,8 +224,13 @@ namespace UnityEngine
                 Physics2D.Step(Time.fixedDeltaTime);
             }
             Time.deltaTimeValue = frameDelta;
-            foreach (Component c in behaviours.ToArray())
+            Component[] updated = behaviours.ToArray();
+            foreach (Component c in updated)
                 if (c.started && Updatable(c)) Send(c, "Update");
+            // As Unity's delayed Start calls: a script that came during Update starts in the same frame.
+            var before = new HashSet<Component>(updated);
+            foreach (Component c in behaviours.ToArray())
+                if (!c.started && !before.Contains(c) && Updatable(c)) { c.started = true; Send(c, "Start"); }
             foreach (Component c in behaviours.ToArray())
             {
                 if (!(c is MonoBehaviour mb) || c.destroyed || !c.gameObject.activeInHierarchy) continue;
