@@ -133,9 +133,8 @@ public static class Program
     {
         GameObject go = Find(a[1]);
         if (!go.activeInHierarchy) throw new ArgumentException(a[1] + " is not active: its clip does not play");
-        if (a.Length > 3) go.SendMessage(a[2], a[3]);
-        else go.SendMessage(a[2]);
-        Engine.Step();
+        // Fired within a frame, where a clip fires its events.
+        Engine.Step(() => { if (a.Length > 3) go.SendMessage(a[2], a[3]); else go.SendMessage(a[2]); });
     }
 
     static string Tree()
@@ -163,12 +162,17 @@ public static class Program
         Vector3 p = go.transform.position;
         sb.Append(go.name).Append(go.activeInHierarchy ? "" : " (inactive)").Append(" at ").Append(p);
         if (Camera.main != null) sb.Append(", on screen ").Append((Vector2)Camera.main.WorldToScreenPoint(p));
+        if (go.transform.eulerAngles.z != 0f) sb.Append(", turned ").Append(go.transform.eulerAngles.z.ToString("0.#", CultureInfo.InvariantCulture));
+        if (go.transform.localScale != Vector3.one) sb.Append(", scale ").Append(go.transform.localScale);
         sb.Append(", tag ").Append(go.tag).Append(", layer ").Append(go.layer).Append('\n');
         foreach (Component c in go.GetComponents<Component>())
         {
             sb.Append("  ").Append(c.GetType().Name);
             if (c is Behaviour b && !b.enabled) sb.Append(" (disabled)");
             if (c is Renderer r && !r.enabled) sb.Append(" (hidden)");
+            if (c is SpriteRenderer sr && sr.color != Color.white) sb.Append(" color ").Append(sr.color);
+            if (c is ParticleSystem ps) sb.Append(ps.playing ? " playing" : " stopped");
+            if (c is AudioSource au) sb.Append(" volume ").Append(au.volume.ToString("0.##", CultureInfo.InvariantCulture));
             if (c is Text t) sb.Append(" \"").Append(t.text).Append("\"");
             if (c is Image i) sb.Append(" color ").Append(i.color).Append(" fill ").Append(i.fillAmount);
             if (c is Rigidbody2D rb) sb.Append(" velocity ").Append(rb.velocity);

@@ -89,6 +89,7 @@ public class CollectTests : GameTest
         Assert.Null(bar4.lastPlayed);
         Until(() => GameObject.Find("key(Clone)") != null);
         Assert.Equal("15/15", Text("Canvas/nb_ampoule"));
+        Assert.Equal(15 * 20, Poule.GetComponent<item_map>().score);
         Assert.Equal("anim_barre", bar4.lastPlayed);
         Assert.Equal(new Vector2(13f, -0.7f), (Vector2)GameObject.Find("Main Camera").transform.position);
         Assert.Equal(new Vector3(13f, -0.8f, 0f), GameObject.Find("key(Clone)").transform.position);
