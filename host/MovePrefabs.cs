@@ -2,8 +2,9 @@ using UnityEngine;
 
 /// <summary>
 /// The prefabs of the movement, water, pipe and power levels (levels 3 and 5-9), loaded by name
-/// from the rows of Resources/Parsed_Levels: a pass-through platform, a bumper and the jetpack
-/// station. Each is laid out from what its scripts look up.
+/// from the rows of Resources/Parsed_Levels: a pass-through platform, a bumper, the jetpack
+/// station, water and the band under a water's surface that turns the player into a submarine.
+/// Each is laid out from what its scripts look up.
 /// </summary>
 public static class MovePrefabs
 {
@@ -14,6 +15,8 @@ public static class MovePrefabs
         Resources.Provide("plateforme", PassThrough);
         Resources.Provide("bumper", Bumper);
         Resources.Provide("JPtransformeur", JetpackStation);
+        Resources.Provide("eau 6_6", Water);
+        Resources.Provide("limitSub", SubmarineLimit);
     }
 
     static GameObject Sprite(string name, GameObject parent = null, bool shown = true, float x = 0f, float y = 0f)
@@ -67,5 +70,28 @@ public static class MovePrefabs
         station.With<anim_game_play_jet>();
         station.With<jetpack>();
         return station;
+    }
+
+    /// <summary>
+    /// Water (tag "eau", layer "Water", which the player's "mer" sensor finds): a trigger of one
+    /// unit that the level's row scales to the pool's size.
+    /// </summary>
+    static GameObject Water()
+    {
+        GameObject water = Sprite("eau 6_6").Tagged("eau").OnLayer(LayerMask.NameToLayer("Water"));
+        water.Box(1f, 1f, true);
+        return water;
+    }
+
+    /// <summary>
+    /// The band under the surface of a submarine water: the player who leaves it downward becomes a
+    /// submarine, or dies without the power. A trigger of one unit that the row scales.
+    /// </summary>
+    static GameObject SubmarineLimit()
+    {
+        GameObject limit = Make.Obj("limitSub");
+        limit.Box(1f, 1f, true);
+        limit.With<limitSub>();
+        return limit;
     }
 }

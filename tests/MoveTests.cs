@@ -8,7 +8,7 @@ public class MoveTests : GameTest
     /// Starts a level after a first launch (no key held), with the powers named (their keys at 1):
     /// the hen waits at the start door.
     /// </summary>
-    static GameObject Play(string level, params string[] powers)
+    internal static GameObject Play(string level, params string[] powers)
     {
         PlayerPrefs.SetString("key", "FALSE");
         PlayerPrefs.SetString("nameOfLevel", level);
@@ -18,7 +18,7 @@ public class MoveTests : GameTest
         return GameObject.Find("poule(Clone)");
     }
 
-    static void RunUntil(Func<bool> done, float seconds)
+    internal static void RunUntil(Func<bool> done, float seconds)
     {
         for (int i = 0; i < seconds * 60f && !done(); i++) Engine.Step();
         Assert.True(done(), "not within " + seconds + " s");
