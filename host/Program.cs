@@ -133,8 +133,9 @@ public static class Program
     {
         GameObject go = Find(a[1]);
         if (!go.activeInHierarchy) throw new ArgumentException(a[1] + " is not active: its clip does not play");
-        // Fired within a frame, where a clip fires its events.
-        Engine.Step(() => { if (a.Length > 3) go.SendMessage(a[2], a[3]); else go.SendMessage(a[2]); });
+        if (a.Length > 3) go.SendMessage(a[2], a[3]);
+        else go.SendMessage(a[2]);
+        Engine.Step();
     }
 
     static string Tree()
