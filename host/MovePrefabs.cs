@@ -3,8 +3,8 @@ using UnityEngine;
 /// <summary>
 /// The prefabs of the movement, water, pipe and power levels (levels 3 and 5-9), loaded by name
 /// from the rows of Resources/Parsed_Levels: a pass-through platform, a bumper, the jetpack
-/// station, water and the band under a water's surface that turns the player into a submarine.
-/// Each is laid out from what its scripts look up.
+/// station, water, the band under a water's surface that turns the player into a submarine, pipe
+/// mouths and arrows, and air streams. Each is laid out from what its scripts look up.
 /// </summary>
 public static class MovePrefabs
 {
@@ -17,6 +17,16 @@ public static class MovePrefabs
         Resources.Provide("JPtransformeur", JetpackStation);
         Resources.Provide("eau 6_6", Water);
         Resources.Provide("limitSub", SubmarineLimit);
+        Resources.Provide("tube_entree_IN_O", () => PipeMouth("tube_entree_IN_O"));
+        Resources.Provide("tube_entree_v", () => PipeMouth("tube_entree_v"));
+        foreach (string way in new[] { "haut", "bas", "droite", "gauche" })
+            foreach (string kind in new[] { "_o", "_v" })
+            {
+                string name = "tuyau_fleche_" + way + kind;
+                Resources.Provide(name, () => PipeArrow(name));
+            }
+        Resources.Provide("flux_up", () => Stream("flux_up"));
+        Resources.Provide("flux_down", () => Stream("flux_down"));
     }
 
     static GameObject Sprite(string name, GameObject parent = null, bool shown = true, float x = 0f, float y = 0f)
@@ -93,5 +103,35 @@ public static class MovePrefabs
         limit.Box(1f, 1f, true);
         limit.With<limitSub>();
         return limit;
+    }
+
+    /// <summary>
+    /// A pipe mouth: entree draws the player in and, for a mouth of the other orientation than the
+    /// one it came in by ("_v" in the name: vertical), lets it out. Its x scale (-1: the pipe goes
+    /// right, 1: left) or its turn gives the first way.
+    /// </summary>
+    static GameObject PipeMouth(string name)
+    {
+        GameObject mouth = Sprite(name);
+        mouth.Box(0.6f, 0.6f, true);
+        mouth.With<entree>();
+        return mouth;
+    }
+
+    /// <summary>An arrow inside a pipe: info_tuyau turns the player in the pipe of its orientation.</summary>
+    static GameObject PipeArrow(string name)
+    {
+        GameObject arrow = Sprite(name, null, false);
+        arrow.Box(0.2f, 0.2f, true);
+        arrow.With<info_tuyau>();
+        return arrow;
+    }
+
+    /// <summary>An air stream: the player's elevator reads its name; a column of one by four units.</summary>
+    static GameObject Stream(string name)
+    {
+        GameObject stream = Sprite(name).Has<ParticleSystem>();
+        stream.Box(1f, 4f, true);
+        return stream;
     }
 }

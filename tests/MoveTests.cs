@@ -95,4 +95,37 @@ public class MoveTests : GameTest
         Assert.Equal(11f, hen.position.x, 1);
         Assert.Empty(Engine.Errors);
     }
+
+    [Fact]
+    public void The_hen_goes_through_a_pipe_by_its_arrows_and_rides_an_air_stream_until_a_swipe()
+    {
+        GameObject poule = Play("level 9");
+        Transform hen = poule.transform;
+        update_info info = poule.GetComponent<update_info>();
+
+        // The mouth at x 4 draws it in; the arrow at x 6 turns it up, the one at y 1.45 to the right,
+        // to the upright mouth at x 8.5 that lets it out onto the ledge (top 1.1).
+        Program.Run("swipe 900 540 1300 540");
+        RunUntil(() => info.tube, 2f);
+        Assert.Contains("sound: music plays tuyau_in", lines);
+        RunUntil(() => hen.position.y > 0.5f, 1f);
+        Assert.InRange(hen.position.x, 5.8f, 6.1f);
+        RunUntil(() => !info.tube, 1f);
+        Assert.Contains("sound: music plays tuyau_out", lines);
+        Engine.RunSeconds(0.5f);
+        Assert.Equal(1.45f, hen.position.y, 2);
+        Assert.True(hen.position.x > 9f);
+
+        // The stream at x 17 draws it to its middle and lifts it; a right swipe throws it out.
+        RunUntil(() => info.elevator, 3f);
+        Engine.RunSeconds(1f);
+        Assert.Equal(17f, hen.position.x, 1);
+        Assert.True(hen.position.y > 1f);
+        Program.Run("swipe 900 540 1300 540");
+        Assert.False(info.elevator);
+        Engine.RunSeconds(1f);
+        Assert.Equal(-0.35f, hen.position.y, 2);
+        Assert.True(hen.position.x > 18f);
+        Assert.Empty(Engine.Errors);
+    }
 }
