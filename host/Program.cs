@@ -133,9 +133,8 @@ public static class Program
     {
         GameObject go = Find(a[1]);
         if (!go.activeInHierarchy) throw new ArgumentException(a[1] + " is not active: its clip does not play");
-        if (a.Length > 3) go.SendMessage(a[2], a[3]);
-        else go.SendMessage(a[2]);
-        Engine.Step();
+        // Fired within a frame, where a clip fires its events.
+        Engine.Step(() => { if (a.Length > 3) go.SendMessage(a[2], a[3]); else go.SendMessage(a[2]); });
     }
 
     static string Tree()

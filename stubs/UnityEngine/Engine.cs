@@ -1,6 +1,6 @@
 // Stand-in for Unity's player loop (Unity is not available here). Not a Unity API: the start (host/)
 // and the tests drive frames through it. Each frame: Start, FixedUpdate steps with the 2D physics,
-// Update, Start of the scripts that came during Update, coroutines, LateUpdate, then the deferred
+// Update, coroutines, Start of the scripts that came during them, LateUpdate, then the deferred
 // Destroy with OnDestroy.
 using System;
 using System.Collections.Generic;
@@ -205,7 +205,13 @@ namespace UnityEngine
         }
 
         /// <summary>Runs one frame of 1/60 s, scaled by Time.timeScale.</summary>
-        public static void Step()
+        public static void Step() { Step(null); }
+
+        /// <summary>
+        /// Runs one frame in which the action runs where Unity fires animation events: after Update
+        /// and the coroutines, before LateUpdate and the deferred Destroy. Not a Unity API.
+        /// </summary>
+        public static void Step(Action animationEvents)
         {
             frameCount++;
             Time.deltaTimeValue = Time.frameTime * Time.timeScale;
@@ -227,16 +233,18 @@ namespace UnityEngine
             Component[] updated = behaviours.ToArray();
             foreach (Component c in updated)
                 if (c.started && Updatable(c)) Send(c, "Update");
-            // As Unity's delayed Start calls: a script that came during Update starts in the same frame.
-            var before = new HashSet<Component>(updated);
-            foreach (Component c in behaviours.ToArray())
-                if (!c.started && !before.Contains(c) && Updatable(c)) { c.started = true; Send(c, "Start"); }
             foreach (Component c in behaviours.ToArray())
             {
                 if (!(c is MonoBehaviour mb) || c.destroyed || !c.gameObject.activeInHierarchy) continue;
                 foreach (Coroutine routine in mb.coroutines.ToArray())
                     if (routine.Ready) routine.Step();
             }
+            if (animationEvents != null) animationEvents();
+            // As Unity's delayed Start calls: a script that came during Update, a coroutine or an
+            // animation event starts in the same frame.
+            var before = new HashSet<Component>(updated);
+            foreach (Component c in behaviours.ToArray())
+                if (!c.started && !before.Contains(c) && Updatable(c)) { c.started = true; Send(c, "Start"); }
             foreach (Component c in behaviours.ToArray())
                 if (c.started && Updatable(c)) Send(c, "LateUpdate");
             SceneManagement.SceneManager.FinishFrame();
