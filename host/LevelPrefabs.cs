@@ -176,7 +176,8 @@ public static class LevelPrefabs
     static GameObject Robot()
     {
         GameObject robot = Sprite("robot").Tagged("ennemi");
-        robot.With<Rigidbody2D>(r => { r.isKinematic = true; r.gravityScale = 0f; });
+        // Heavy (death_enemis_trigger): stomped, it is thrown up slower than the player bounces.
+        robot.With<Rigidbody2D>(r => { r.isKinematic = true; r.gravityScale = 0f; r.mass = 2f; });
         robot.With<EdgeCollider2D>(e => e.points = new[] { new Vector2(-0.4f, 0.8f), new Vector2(0.4f, 0.8f) });
         GameObject kill = Make.Obj("killPlayer", robot, 0f, 0.35f);
         kill.Box(0.8f, 0.7f, true);

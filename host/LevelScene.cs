@@ -103,7 +103,8 @@ public static class LevelScene
         handler.ok = Picture("ok", window);
         handler.ok.Button(handler.close);
 
-        Clips(Make.Obj("music").Has<AudioSource>(a => a.playOnAwake = false).With<music>());
+        // The sounds follow the camera: crossbows and flames sound only within 5 units of "music".
+        Clips(Make.Obj("music", cam).Has<AudioSource>(a => a.playOnAwake = false).With<music>());
         Clips(Make.Obj("ambient").Has<AudioSource>(a => a.playOnAwake = false).With<ambient>());
         Clips(Make.Obj("realMusic").Has<AudioSource>(a => { a.playOnAwake = false; a.loop = true; }).With<all_music>());
         Make.Obj("endingAnimation").Has<endingAnimation>(e => e.obj = new GameObject[0]);

@@ -19,6 +19,7 @@ public static class Scenes
         LevelPrefabs.Provide();
         CollectPrefabs.Provide();
         MovePrefabs.Provide();
+        EnemyPrefabs.Provide();
         EndPrefabs.Provide();
     }
 

@@ -10,11 +10,7 @@ public class dropplet : MonoBehaviour {
         origin.y = transform.position.y;
 	}
 
-    /// <summary>
-    /// Unity only calls OnCollisionEnter2D, with a capital D, so this method as written never runs
-    /// from physics.
-    /// </summary>
-    void OnCollisionEnter2d(Collision2D col) {
+    void OnCollisionEnter2D(Collision2D col) {
         if (col.gameObject.tag == "mur" || col.gameObject.tag == "plateforme")
         {
             GetComponent<Animation>().Play("droppletEnd");

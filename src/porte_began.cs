@@ -77,9 +77,6 @@ public class porte_began : MonoBehaviour {
 		player.GetComponent<destroy>().destruct_tag("piece");
 		player.GetComponent<destroy>().destruct_tag ("coins");
 		player.GetComponent<destroy>().destruct_tag("ennemi");
-		if(player.GetComponent<item_map>().pos_monster != null){
-			player.GetComponent<destroy>().destroy_varia(player.GetComponent<item_map>().pos_monster);
-		}
 	}
 		
 	private void instance_elem(){
@@ -157,6 +154,8 @@ public class porte_began : MonoBehaviour {
 			// Old items and enemies are cleared first so instance_elem does not duplicate them.
 			Destruction();
 			instance_elem();
+			// The robots and spiders killed before the save are spawned again above: remove them.
+			player.GetComponent<destroy>().destroy_varia(PlayerPrefs.GetString(lvl_name + "monster:"));
 			key_gestion();
 
 			all_ampoule = GameObject.FindGameObjectsWithTag("ampoule");

@@ -1,0 +1,113 @@
+using UnityEngine;
+using Xunit;
+
+public class EnemyTests : GameTest
+{
+    /// <summary>
+    /// Resumes a level with the hen saved at (x, y): it hangs there through its intro, then drops
+    /// (the enemies wait for it).
+    /// </summary>
+    static GameObject DropAt(string level, float x, float y)
+    {
+        PlayerPrefs.SetString("nameOfLevel", level);
+        PlayerPrefs.SetString(level + "save", "ACTIVE");
+        PlayerPrefs.SetFloat(level + "player_x", x);
+        PlayerPrefs.SetFloat(level + "player_y", y);
+        Scenes.Open(Scenes.Level);
+        return GameObject.Find("poule(Clone)");
+    }
+
+    /// <summary>Resumes level 21 with the hen against its right wall and lets it go: it stands there.</summary>
+    static void StandAtTheEnd()
+    {
+        DropAt("level 21", 28.9f, -0.35f);
+        Engine.RunSeconds(3f);
+        Program.Run("swipe 900 540 1300 540");
+        Program.Run("swipe 900 540 1300 540");
+        Engine.RunSeconds(0.5f);
+    }
+
+    /// <summary>Runs frames until the line is reported (at most four seconds).</summary>
+    bool Until(string line)
+    {
+        for (int i = 0; i < 240 && !lines.Contains(line); i++) Engine.Step();
+        return lines.Contains(line);
+    }
+
+    static Vector3 At(string path) { return GameObject.Find(path).transform.position; }
+
+    static Vector3[] Movers()
+    {
+        return new[] { At("guepe_editor(Clone)"), At("medusor(Clone)"), At("piranor2(Clone)"), At("fleche") };
+    }
+
+    [Fact]
+    public void Enemies_and_hazards_move_on_their_own()
+    {
+        StandAtTheEnd();
+        Vector3[] before = Movers();
+        Engine.RunSeconds(5f);
+        Vector3[] after = Movers();
+
+        for (int i = 0; i < before.Length; i++) Assert.NotEqual(before[i], after[i]);
+        Assert.Contains("sound: music plays enemy_lava", lines);
+        Assert.Contains("animation: dropplet(Clone) plays droppletEnd", lines);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void Touching_an_enemy_fire_or_lava_kills_with_its_sound_and_offers_retry_and_quit()
+    {
+        foreach (var (level, x, sound) in new[] { ("level 21", 13f, "death_enemy"), ("level 22", 9f, "death_fire"), ("level 22", 17f, "death_fire") })
+        {
+            lines.Clear();
+            GameObject hen = DropAt(level, x, 1f);
+            Assert.True(Until("sound: music plays " + sound), level + " at " + x);
+            Assert.True(hen.GetComponent<update_info>().death);
+            Assert.True(GameObject.Find("Canvas/game_over").activeSelf);
+        }
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void A_stomp_kills_with_a_bounce_and_the_kill_stays_after_a_resume()
+    {
+        var stomps = new[] { ("robot(Clone)", 5f, 1f, "kill_enemy"), ("spider copie(Clone)", 10f, 3f, "kill_enemy"), ("flymouse(Clone)", 23f, 2.5f, "kill_enemy"), ("escargor_editor(Clone)", 16f, 1f, "escargor_death") };
+        foreach (var (enemy, x, y, sound) in stomps)
+        {
+            lines.Clear();
+            GameObject hen = DropAt("level 20", x, y);
+            Assert.True(Until("sound: music plays " + sound), enemy);
+            Engine.Run(3);
+            Assert.True(hen.GetComponent<Rigidbody2D>().velocity.y > 0f, enemy);
+            Assert.False(hen.GetComponent<update_info>().death);
+            // What a checkpoint saves, once the intro is over.
+            Program.Run("swipe 900 540 1300 540");
+            GameObject.Find("Main Camera").GetComponent<SaveAndLoad>().Saves();
+        }
+
+        Assert.Equal("5,-0.7:10,1.6:", PlayerPrefs.GetString("level 20monster:"));
+        Assert.Equal(":23,0.6", PlayerPrefs.GetString("level 20flymouse:"));
+        Assert.Null(GameObject.Find("robot(Clone)"));
+        Assert.Null(GameObject.Find("spider copie(Clone)"));
+        Assert.True(GameObject.Find("flymouse(Clone)").GetComponent<flymouse>().isDead);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void Enemies_stand_still_while_the_game_is_paused()
+    {
+        StandAtTheEnd();
+        Engine.RunSeconds(3f);
+
+        Program.Press("Canvas/pause");
+        Vector3[] paused = Movers();
+        Engine.RunSeconds(2f);
+        Assert.Equal(paused, Movers());
+
+        Program.Press("Canvas/pause");
+        Engine.RunSeconds(1f);
+        Assert.NotEqual(paused, Movers());
+        Assert.Empty(Engine.Errors);
+    }
+}
