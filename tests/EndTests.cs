@@ -113,18 +113,26 @@ public class EndTests : GameTest
     }
 
     /// <summary>Runs level 40 from its start door to the exit, waiting at the checkpoint, and swipes up there.</summary>
-    void Finish(float waitAtCheckpoint)
+    static void Finish(float waitAtCheckpoint)
     {
         Release();
-        Engine.RunSeconds(4f + waitAtCheckpoint);
+        Until(() => Shown("martache"));
+        Engine.RunSeconds(waitAtCheckpoint);
         Release();
-        Engine.RunSeconds(8f);
+        // At the door, the hen waits for a swipe up once it has reached its middle.
+        Until(() => GameObject.Find("poule(Clone)").GetComponent<Animation>().lastPlayed == "main_ending");
         Vector2 at = Hands.OnScreen(At("poule(Clone)"));
         Hands.Swipe(at, at + new Vector2(0f, 500f), 6);
-        Engine.RunSeconds(5f);
+        Until(() => GameObject.Find("ending(Clone)") != null);
     }
 
-    static string Time(string level)
+    static void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 900 && !done(); i++) Engine.Step();
+        Assert.True(done());
+    }
+
+    static string RunTime(string level)
     {
         return PlayerPrefs.GetInt(level + "minute") + ":" + PlayerPrefs.GetFloat(level + "centieme") + ":" + PlayerPrefs.GetFloat(level + "millieme");
     }
@@ -144,8 +152,8 @@ public class EndTests : GameTest
         Play("level 40");
         Finish(0f);
 
-        string run = Time("level 40");
-        Assert.Equal(run, Time("level 40Record"));
+        string run = RunTime("level 40");
+        Assert.Equal(run, RunTime("level 40Record"));
         long score = PlayerPrefs.GetInt("level 40minute") * 60000L + (long)PlayerPrefs.GetFloat("level 40centieme") * 1000L + (long)PlayerPrefs.GetFloat("level 40millieme") * 10L;
         Assert.Contains("score LEADERBOARD_ID_LEVEL_40 " + score, Social.Reports);
         Assert.Equal(new[] { 53, 13, 30, 6 }, new[] { PlayerPrefs.GetInt("All_coins"), PlayerPrefs.GetInt("level 40coins_max_get"), PlayerPrefs.GetInt("All_rubis"), PlayerPrefs.GetInt("level 40rubis_max_get") });
@@ -163,6 +171,7 @@ public class EndTests : GameTest
         Assert.Equal(new[] { 20, 3 }, new[] { PlayerPrefs.GetInt("All_etoile"), PlayerPrefs.GetInt("All_coupe") });
         Assert.Contains("progress ACHIEVEMENT_ID_STAR_20 100", Social.Reports);
         Assert.Contains("progress ACHIEVEMENT_ID_CUP_3 100", Social.Reports);
+        Engine.RunSeconds(3f);
         Assert.Equal("13/13", Program.Find("ending(Clone)/coins").GetComponent<Text>().text);
         Assert.True(Program.Find("ending(Clone)/6").GetComponent<Image>().color.a > 0.9f);
 
@@ -170,8 +179,8 @@ public class EndTests : GameTest
         Program.Press("ending(Clone)/retry");
         Assert.True(GameObject.Find("Canvas").GetComponent<Canvas>().enabled);
         Finish(2f);
-        Assert.NotEqual(run, Time("level 40"));
-        Assert.Equal(run, Time("level 40Record"));
+        Assert.NotEqual(run, RunTime("level 40"));
+        Assert.Equal(run, RunTime("level 40Record"));
         Assert.Equal(new[] { 53, 30, 41, 20, 3 }, new[] { PlayerPrefs.GetInt("All_coins"), PlayerPrefs.GetInt("All_rubis"), PlayerPrefs.GetInt("map_lvl"), PlayerPrefs.GetInt("All_etoile"), PlayerPrefs.GetInt("All_coupe") });
         Assert.StartsWith("best time 00:0" + (int)PlayerPrefs.GetFloat("level 40Recordcentieme") + ":", Program.Find("ending(Clone)/best_time").GetComponent<Text>().text);
 
