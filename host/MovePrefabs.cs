@@ -4,7 +4,8 @@ using UnityEngine;
 /// The prefabs of the movement, water, pipe and power levels (levels 3 and 5-9), loaded by name
 /// from the rows of Resources/Parsed_Levels: a pass-through platform, a bumper, the jetpack
 /// station, water, the band under a water's surface that turns the player into a submarine, pipe
-/// mouths and arrows, and air streams. Each is laid out from what its scripts look up.
+/// mouths and arrows, air streams, the power block and the tutorial canvases of the powers. Each
+/// is laid out from what its scripts look up.
 /// </summary>
 public static class MovePrefabs
 {
@@ -27,6 +28,12 @@ public static class MovePrefabs
             }
         Resources.Provide("flux_up", () => Stream("flux_up"));
         Resources.Provide("flux_down", () => Stream("flux_down"));
+        Resources.Provide("bloc_pouvoir", PowerBlock);
+        foreach (string tutorial in new[] { "descendre_canvas", "parachute_canvas", "bouee_canvas", "palme_canvas", "scaphandre_canvas", "saut_canvas", "sous_marin_canvas", "jetpack_canvas" })
+        {
+            string name = tutorial;
+            Resources.Provide(name, () => PowerTutorial(name));
+        }
     }
 
     static GameObject Sprite(string name, GameObject parent = null, bool shown = true, float x = 0f, float y = 0f)
@@ -133,5 +140,39 @@ public static class MovePrefabs
         GameObject stream = Sprite(name).Has<ParticleSystem>();
         stream.Box(1f, 4f, true);
         return stream;
+    }
+
+    /// <summary>
+    /// The power block: active_power and anim hold the player that touches it and draw it onto the
+    /// block, where it waits for a swipe; its child "pouvoir" (instance_aff, the power's picture)
+    /// grants the level's power and goes.
+    /// </summary>
+    static GameObject PowerBlock()
+    {
+        GameObject block = Sprite("bloc_pouvoir");
+        block.Box(0.6f, 1f, true).offset = new Vector2(0f, 0.5f);
+        block.With<active_power>();
+        block.With<anim>();
+        GameObject power = Sprite("pouvoir", block, true, 0f, 0.35f);
+        power.Box(0.4f, 0.4f, true);
+        power.With<instance_aff>();
+        return block;
+    }
+
+    /// <summary>
+    /// The tutorial canvas of a power: aff_tuto stops the game while it shows; "next" turns from
+    /// the first page to the second, "ending" closes it (destroy_canvas).
+    /// </summary>
+    static GameObject PowerTutorial(string name)
+    {
+        GameObject canvas = Make.Obj(name).Has<Canvas>();
+        aff_tuto tuto = canvas.With<aff_tuto>();
+        tuto.first = Make.Obj("first", canvas).Has<UnityEngine.UI.Image>();
+        tuto.second = Make.Obj("second", canvas).Has<UnityEngine.UI.Image>();
+        tuto.next = Make.Obj("next", canvas).Has<UnityEngine.UI.Image>();
+        tuto.next.Button(tuto.sup_two);
+        tuto.ending = Make.Obj("ending", canvas).Has<UnityEngine.UI.Image>();
+        tuto.ending.Button(canvas.With<destroy_canvas>().sup_canvas);
+        return canvas;
     }
 }

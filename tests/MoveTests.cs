@@ -128,4 +128,43 @@ public class MoveTests : GameTest
         Assert.True(hen.position.x > 18f);
         Assert.Empty(Engine.Errors);
     }
+
+    [Fact]
+    public void The_power_block_of_level_3_grants_the_swipe_down_and_its_tutorial_stops_the_game_until_it_is_closed()
+    {
+        GameObject poule = Play("level 3");
+        Transform hen = poule.transform;
+
+        Program.Run("swipe 900 540 1300 540");
+        RunUntil(() => PlayerPrefs.GetInt("swapeDown") == 1, 1f);
+        Assert.True(poule.GetComponent<pouvoir>().swape_bas);
+        Assert.Contains("progress ACHIEVEMENT_ID_POWER_3 100", Social.Reports);
+        Assert.Contains("sound: music plays power_take", lines);
+        Assert.Equal("ACTIVE", PlayerPrefs.GetString("level 3save"));
+
+        // Its tutorial stops the game and hides the HUD; "next" turns the page, "ending" closes it.
+        Canvas hud = GameObject.Find("Canvas").GetComponent<Canvas>();
+        Engine.Step();
+        Vector3 at = hen.position;
+        Engine.RunSeconds(1f);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.False(hud.enabled);
+        Assert.Equal(at, hen.position);
+        GameObject tutorial = GameObject.Find("descendre_canvas(Clone)");
+        Program.Press("descendre_canvas(Clone)/next");
+        Assert.False(tutorial.transform.Find("first").gameObject.activeSelf);
+        Program.Press("descendre_canvas(Clone)/ending");
+        Assert.Null(GameObject.Find("descendre_canvas(Clone)"));
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(hud.enabled);
+        Assert.False(GameObject.Find("Main Camera").GetComponent<camera>().is_paused);
+
+        // Drawn onto the block, the hen waits there for a swipe.
+        Engine.RunSeconds(1f);
+        Assert.Equal(2.2f, hen.position.x, 1);
+        Program.Run("swipe 900 540 1300 540");
+        Engine.RunSeconds(0.5f);
+        Assert.True(hen.position.x > 3f);
+        Assert.Empty(Engine.Errors);
+    }
 }

@@ -172,6 +172,7 @@ namespace UnityEngine
 
         static object Remap(object value, Dictionary<Object, Object> map)
         {
+            if (value is Events.UnityEvent e) return e.Copy(v => Remap(v, map));
             if (value is Object o)
             {
                 Object mapped;
