@@ -8,8 +8,8 @@ using UnityEngine.UI;
 /// "End_Level"; "backCamera"; "Level_Parent" and "Level_Parent/Pieces" that the level's pieces go
 /// under; the HUD "Canvas" with the game-over panel, the checkpoint menu, the shop and the pause
 /// button; "PopupPanel"; the sound objects "music", "ambient" and "realMusic"; "endingAnimation";
-/// and the "loading" canvas. The level itself is built from Resources/Parsed_Levels when camera
-/// awakes, and the start door spawns the player.
+/// the first-play tutorial "begin_canvas_new"; and the "loading" canvas. The level itself is built
+/// from Resources/Parsed_Levels when camera awakes, and the start door spawns the player.
 /// </summary>
 public static class LevelScene
 {
@@ -108,6 +108,18 @@ public static class LevelScene
         Clips(Make.Obj("ambient").Has<AudioSource>(a => a.playOnAwake = false).With<ambient>());
         Clips(Make.Obj("realMusic").Has<AudioSource>(a => { a.playOnAwake = false; a.loop = true; }).With<all_music>());
         Make.Obj("endingAnimation").Has<endingAnimation>(e => e.obj = new GameObject[0]);
+        // The first-play tutorial: until "elementFirst" is saved, aff_tuto shows its pages (child 0)
+        // and stops the game; "next" turns them, "ending" on the last one closes it.
+        GameObject begin = Make.Obj("begin_canvas_new").Has<Canvas>();
+        GameObject pages = Make.Obj("pages", begin).Off();
+        aff_tuto tuto = begin.With<aff_tuto>();
+        tuto.first = Picture("first", pages);
+        tuto.second = Picture("second", pages);
+        tuto.three = Picture("three", pages);
+        tuto.next = Picture("next", pages);
+        tuto.next.Button(tuto.sup_three);
+        tuto.ending = Picture("ending", pages);
+        tuto.ending.Button(tuto.sup_three).onClick.AddListener(begin.With<destroy_canvas>().sup_canvas);
         GameObject loading = Make.Obj("loading").Has<Canvas>(c => c.enabled = false).Has<Disable_Loading>();
         Picture("Load", loading);
 

@@ -4,8 +4,8 @@ using UnityEngine;
 /// The prefabs of the movement, water, pipe and power levels (levels 3 and 5-9), loaded by name
 /// from the rows of Resources/Parsed_Levels: a pass-through platform, a bumper, the jetpack
 /// station, water, the band under a water's surface that turns the player into a submarine, pipe
-/// mouths and arrows, air streams, the power block and the tutorial canvases of the powers. Each
-/// is laid out from what its scripts look up.
+/// mouths and arrows, air streams, the power block, the tutorial canvases and the spot that shows
+/// the enemies' tutorial. Each is laid out from what its scripts look up.
 /// </summary>
 public static class MovePrefabs
 {
@@ -29,11 +29,12 @@ public static class MovePrefabs
         Resources.Provide("flux_up", () => Stream("flux_up"));
         Resources.Provide("flux_down", () => Stream("flux_down"));
         Resources.Provide("bloc_pouvoir", PowerBlock);
-        foreach (string tutorial in new[] { "descendre_canvas", "parachute_canvas", "bouee_canvas", "palme_canvas", "scaphandre_canvas", "saut_canvas", "sous_marin_canvas", "jetpack_canvas" })
+        foreach (string tutorial in new[] { "descendre_canvas", "parachute_canvas", "bouee_canvas", "palme_canvas", "scaphandre_canvas", "saut_canvas", "sous_marin_canvas", "jetpack_canvas", "ampoule_canvas", "mob_canvas" })
         {
             string name = tutorial;
-            Resources.Provide(name, () => PowerTutorial(name));
+            Resources.Provide(name, () => Tutorial(name));
         }
+        Resources.Provide("tuto_mob", MobTutorial);
     }
 
     static GameObject Sprite(string name, GameObject parent = null, bool shown = true, float x = 0f, float y = 0f)
@@ -160,10 +161,10 @@ public static class MovePrefabs
     }
 
     /// <summary>
-    /// The tutorial canvas of a power: aff_tuto stops the game while it shows; "next" turns from
-    /// the first page to the second, "ending" closes it (destroy_canvas).
+    /// A tutorial canvas (of a power, of the bulbs, of the enemies): aff_tuto stops the game while
+    /// it shows; "next" turns from the first page to the second, "ending" closes it (destroy_canvas).
     /// </summary>
-    static GameObject PowerTutorial(string name)
+    static GameObject Tutorial(string name)
     {
         GameObject canvas = Make.Obj(name).Has<Canvas>();
         aff_tuto tuto = canvas.With<aff_tuto>();
@@ -174,5 +175,14 @@ public static class MovePrefabs
         tuto.ending = Make.Obj("ending", canvas).Has<UnityEngine.UI.Image>();
         tuto.ending.Button(canvas.With<destroy_canvas>().sup_canvas);
         return canvas;
+    }
+
+    /// <summary>The spot of level 3 where the enemies' tutorial shows once (tuto_mob).</summary>
+    static GameObject MobTutorial()
+    {
+        GameObject spot = Make.Obj("tuto_mob");
+        spot.Box(0.4f, 2f, true);
+        spot.With<tuto_mob>();
+        return spot;
     }
 }

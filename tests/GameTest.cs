@@ -7,8 +7,9 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts from an empty engine and an empty save in a file of its own, and sees the lines
-/// that the game reports.
+/// Each test starts from an empty engine and a save in a file of its own that holds only the marks
+/// of the first-play and bulb tutorials seen (they stop the game when shown; their own test takes
+/// the marks away), and sees the lines that the game reports.
 /// </summary>
 public abstract class GameTest : IDisposable
 {
@@ -20,6 +21,8 @@ public abstract class GameTest : IDisposable
         Engine.Reset();
         Engine.Reported += lines.Add;
         PlayerPrefs.FilePath = savePath;
+        PlayerPrefs.SetString("elementFirst", "check");
+        PlayerPrefs.SetInt("tuto_ampoule", 1);
     }
 
     public void Dispose()

@@ -167,4 +167,46 @@ public class MoveTests : GameTest
         Assert.True(hen.position.x > 3f);
         Assert.Empty(Engine.Errors);
     }
+
+    [Fact]
+    public void The_first_play_bulb_and_enemy_tutorials_stop_the_game_until_their_last_page_closes_them()
+    {
+        PlayerPrefs.DeleteKey("elementFirst");
+        PlayerPrefs.DeleteKey("tuto_ampoule");
+        GameObject poule = Play("level 3", "swapeDown");
+        update_info info = poule.GetComponent<update_info>();
+
+        // The first-play tutorial: the game waits, a swipe does nothing, until its pages are turned.
+        Assert.Equal(0f, Time.timeScale);
+        Assert.True(Program.Find("begin_canvas_new/pages").activeSelf);
+        Program.Run("swipe 900 540 1300 540");
+        Assert.True(info.began);
+        Program.Press("begin_canvas_new/pages/next");
+        Program.Press("begin_canvas_new/pages/next");
+        Program.Press("begin_canvas_new/pages/ending");
+        Assert.Null(GameObject.Find("begin_canvas_new"));
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Equal("check", PlayerPrefs.GetString("elementFirst"));
+
+        // Five bulbs lit show the bulbs' tutorial; its close resumes the game through the camera.
+        Program.Run("swipe 900 540 1300 540");
+        RunUntil(() => GameObject.Find("ampoule_canvas(Clone)") != null, 3f);
+        Assert.Equal(1, PlayerPrefs.GetInt("tuto_ampoule"));
+        Engine.Step();
+        Assert.Equal(0f, Time.timeScale);
+        Assert.True(GameObject.Find("Main Camera").GetComponent<camera>().is_paused);
+        Program.Press("ampoule_canvas(Clone)/ending");
+        Assert.Equal(1f, Time.timeScale);
+        Assert.False(GameObject.Find("Main Camera").GetComponent<camera>().is_paused);
+
+        // Further on, the enemies' tutorial shows once.
+        RunUntil(() => GameObject.Find("mob_canvas(Clone)") != null, 5f);
+        Assert.Equal(1, PlayerPrefs.GetInt("tutoMob"));
+        Engine.Step();
+        Assert.Equal(0f, Time.timeScale);
+        Program.Press("mob_canvas(Clone)/ending");
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(GameObject.Find("Canvas").GetComponent<Canvas>().enabled);
+        Assert.Empty(Engine.Errors);
+    }
 }
