@@ -78,6 +78,9 @@ public static class PlayerPrefab
         GameObject capteurSub = Make.Obj("capteur_sub", poule, 0.55f, 0.2f);
         GameObject capteurSub2 = Make.Obj("capteur_sub2", poule, 0.55f, -0.2f);
 
+        // The movement values the prefab holds: a run of 0.05 a frame (3 units a second, the speed
+        // that capteur_stop gives back after a wall and update_info.speedEarth names) and a jump
+        // force of 800 (about 1.1 units high at the gravity 3 of a run; a bumper gives 1250).
         poule.With<update_info>(u => { u.sol = sol.transform; u.is_sol = (1 << 10) | (1 << 12); u.vitesse = 0.05f; });
         poule.With<f_etat>();
         poule.With<input>();
