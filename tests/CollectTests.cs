@@ -5,15 +5,6 @@ using Xunit;
 
 public class CollectTests : GameTest
 {
-    static void Play(string level)
-    {
-        PlayerPrefs.SetString("nameOfLevel", level);
-        PlayerPrefs.SetString("language", "english");
-        PlayerPrefs.SetString("key", "FALSE");
-        Scenes.Open(Scenes.Level);
-    }
-
-    static void Release() { Program.Run("swipe 900 540 1300 540"); }
 
     /// <summary>Runs frames until the condition holds, for at most some seconds.</summary>
     static void Until(Func<bool> done, float seconds = 10f)

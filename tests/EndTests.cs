@@ -8,14 +8,6 @@ using Xunit;
 
 public class EndTests : GameTest
 {
-    static void Play(string level)
-    {
-        PlayerPrefs.SetString("nameOfLevel", level);
-        PlayerPrefs.SetString("language", "english");
-        Scenes.Open(Scenes.Level);
-    }
-
-    static void Release() { Program.Run("swipe 900 540 1300 540"); }
 
     static Vector3 At(string path) { return Program.Find(path).transform.position; }
 

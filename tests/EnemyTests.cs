@@ -22,8 +22,8 @@ public class EnemyTests : GameTest
     {
         DropAt("level 21", 28.9f, -0.35f);
         Engine.RunSeconds(3f);
-        Program.Run("swipe 900 540 1300 540");
-        Program.Run("swipe 900 540 1300 540");
+        Release();
+        Release();
         Engine.RunSeconds(0.5f);
     }
 
@@ -82,7 +82,7 @@ public class EnemyTests : GameTest
             Assert.True(hen.GetComponent<Rigidbody2D>().velocity.y > 0f, enemy);
             Assert.False(hen.GetComponent<update_info>().death);
             // What a checkpoint saves, once the intro is over.
-            Program.Run("swipe 900 540 1300 540");
+            Release();
             GameObject.Find("Main Camera").GetComponent<SaveAndLoad>().Saves();
         }
 

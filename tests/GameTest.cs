@@ -25,6 +25,26 @@ public abstract class GameTest : IDisposable
         PlayerPrefs.SetInt("tuto_ampoule", 1);
     }
 
+    /// <summary>Opens a level as the title's tap would resume it, with these powers owned; gives the hen.</summary>
+    protected static GameObject Play(string level, params string[] powers)
+    {
+        PlayerPrefs.SetString("key", "FALSE");
+        PlayerPrefs.SetString("nameOfLevel", level);
+        PlayerPrefs.SetString("language", "english");
+        foreach (string power in powers) PlayerPrefs.SetInt(power, 1);
+        Scenes.Open(Scenes.Level);
+        return GameObject.Find("poule(Clone)");
+    }
+
+    /// <summary>A left-to-right swipe: ends the hen's intro and releases it where it is stopped.</summary>
+    protected static void Release() { Program.Run("swipe 900 540 1300 540"); }
+
+    protected static void RunUntil(Func<bool> done, float seconds)
+    {
+        for (int i = 0; i < seconds * 60f && !done(); i++) Engine.Step();
+        Assert.True(done(), "not within " + seconds + " s");
+    }
+
     public void Dispose()
     {
         Engine.Reported -= lines.Add;

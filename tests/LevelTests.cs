@@ -5,12 +5,6 @@ using Xunit;
 
 public class LevelTests : GameTest
 {
-    static void Play(string level)
-    {
-        PlayerPrefs.SetString("nameOfLevel", level);
-        PlayerPrefs.SetString("language", "english");
-        Scenes.Open(Scenes.Level);
-    }
 
     static GameObject Piece(string name, float x)
     {
@@ -26,7 +20,6 @@ public class LevelTests : GameTest
         Assert.True(expected == actual, "expected " + expected + ", got " + actual);
     }
 
-    static void Release() { Program.Run("swipe 900 540 1300 540"); }
 
     [Fact]
     public void Level_1_is_built_from_its_data()

@@ -8,22 +8,6 @@ public class MoveTests : GameTest
     /// Starts a level after a first launch (no key held), with the powers named (their keys at 1):
     /// the hen waits at the start door.
     /// </summary>
-    internal static GameObject Play(string level, params string[] powers)
-    {
-        PlayerPrefs.SetString("key", "FALSE");
-        PlayerPrefs.SetString("nameOfLevel", level);
-        PlayerPrefs.SetString("language", "english");
-        foreach (string power in powers) PlayerPrefs.SetInt(power, 1);
-        Scenes.Open(Scenes.Level);
-        return GameObject.Find("poule(Clone)");
-    }
-
-    internal static void RunUntil(Func<bool> done, float seconds)
-    {
-        for (int i = 0; i < seconds * 60f && !done(); i++) Engine.Step();
-        Assert.True(done(), "not within " + seconds + " s");
-    }
-
     [Fact]
     public void Swipes_turn_and_run_the_hen_a_tap_jumps_a_swipe_down_drops_walls_stop_it_bumpers_launch_it()
     {
@@ -39,7 +23,7 @@ public class MoveTests : GameTest
         Assert.Equal(x, hen.position.x, 2);
         Assert.True(x < 0f);
 
-        Program.Run("swipe 900 540 1300 540");
+        Release();
         Assert.True(hen.localScale.x > 0f);
         Engine.RunSeconds(1f);
         Assert.True(hen.position.x > x + 2.5f);
@@ -68,7 +52,7 @@ public class MoveTests : GameTest
         update_info info = poule.GetComponent<update_info>();
 
         // A jump lands within 0.6 s; held in the air, the parachute opens and the hen sinks slowly.
-        Program.Run("swipe 900 540 1300 540");
+        Release();
         Program.Run("tap 960 540");
         Program.Run("hold 960 540 40");
         Assert.Contains("sound: music plays parachute_open", lines);
@@ -105,7 +89,7 @@ public class MoveTests : GameTest
 
         // The mouth at x 4 draws it in; the arrow at x 6 turns it up, the one at y 1.45 to the right,
         // to the upright mouth at x 8.5 that lets it out onto the ledge (top 1.1).
-        Program.Run("swipe 900 540 1300 540");
+        Release();
         RunUntil(() => info.tube, 2f);
         Assert.Contains("sound: music plays tuyau_in", lines);
         RunUntil(() => hen.position.y > 0.5f, 1f);
@@ -121,7 +105,7 @@ public class MoveTests : GameTest
         Engine.RunSeconds(1f);
         Assert.Equal(17f, hen.position.x, 1);
         Assert.True(hen.position.y > 1f);
-        Program.Run("swipe 900 540 1300 540");
+        Release();
         Assert.False(info.elevator);
         Engine.RunSeconds(1f);
         Assert.Equal(-0.35f, hen.position.y, 2);
@@ -135,7 +119,7 @@ public class MoveTests : GameTest
         GameObject poule = Play("level 3");
         Transform hen = poule.transform;
 
-        Program.Run("swipe 900 540 1300 540");
+        Release();
         RunUntil(() => PlayerPrefs.GetInt("swapeDown") == 1, 1f);
         Assert.True(poule.GetComponent<pouvoir>().swape_bas);
         Assert.Contains("progress ACHIEVEMENT_ID_POWER_3 100", Social.Reports);
@@ -162,7 +146,7 @@ public class MoveTests : GameTest
         // Drawn onto the block, the hen waits there for a swipe.
         Engine.RunSeconds(1f);
         Assert.Equal(2.2f, hen.position.x, 1);
-        Program.Run("swipe 900 540 1300 540");
+        Release();
         Engine.RunSeconds(0.5f);
         Assert.True(hen.position.x > 3f);
         Assert.Empty(Engine.Errors);
@@ -179,7 +163,7 @@ public class MoveTests : GameTest
         // The first-play tutorial: the game waits, a swipe does nothing, until its pages are turned.
         Assert.Equal(0f, Time.timeScale);
         Assert.True(Program.Find("begin_canvas_new/pages").activeSelf);
-        Program.Run("swipe 900 540 1300 540");
+        Release();
         Assert.True(info.began);
         Program.Press("begin_canvas_new/pages/next");
         Program.Press("begin_canvas_new/pages/next");
@@ -189,7 +173,7 @@ public class MoveTests : GameTest
         Assert.Equal("check", PlayerPrefs.GetString("elementFirst"));
 
         // Five bulbs lit show the bulbs' tutorial; its close resumes the game through the camera.
-        Program.Run("swipe 900 540 1300 540");
+        Release();
         RunUntil(() => GameObject.Find("ampoule_canvas(Clone)") != null, 3f);
         Assert.Equal(1, PlayerPrefs.GetInt("tuto_ampoule"));
         Engine.Step();

@@ -6,9 +6,9 @@ public class WaterTests : GameTest
 {
     static GameObject Dive(string level, params string[] powers)
     {
-        GameObject poule = MoveTests.Play(level, powers);
-        Program.Run("swipe 900 540 1300 540");
-        MoveTests.RunUntil(() => poule.GetComponent<water_info>().sous_leau, 3f);
+        GameObject poule = Play(level, powers);
+        Release();
+        RunUntil(() => poule.GetComponent<water_info>().sous_leau, 3f);
         return poule;
     }
 
@@ -20,7 +20,7 @@ public class WaterTests : GameTest
         Engine.RunSeconds(1f);
         Assert.True(bar.enabled);
         Assert.InRange(bar.fillAmount, 0.92f, 0.93f);
-        MoveTests.RunUntil(() => poule.GetComponent<update_info>().deadWater, 15f);
+        RunUntil(() => poule.GetComponent<update_info>().deadWater, 15f);
         Assert.Contains("sound: music plays death_oxygene", lines);
         Assert.True(GameObject.Find("Canvas/game_over").activeSelf);
 
@@ -48,18 +48,18 @@ public class WaterTests : GameTest
     public void Under_its_surface_band_the_hen_becomes_a_submarine_that_steers_out_of_the_water_without_the_power_it_dies()
     {
         GameObject poule = Dive("level 8");
-        MoveTests.RunUntil(() => poule.GetComponent<update_info>().death, 2f);
+        RunUntil(() => poule.GetComponent<update_info>().death, 2f);
         Assert.True(GameObject.Find("Canvas/game_over").activeSelf);
 
         poule = Dive("level 8", "subMarin");
         update_info info = poule.GetComponent<update_info>();
-        MoveTests.RunUntil(() => info.sous_marin, 2f);
+        RunUntil(() => info.sous_marin, 2f);
         Assert.True(poule.transform.Find("subMarin").GetComponent<SpriteRenderer>().enabled);
 
         // A finger on the left half turns its nose up: it climbs out of the water and the hen jumps out.
         Program.Run("hold 300 540 20");
         Assert.InRange(poule.transform.eulerAngles.z, 45f, 75f);
-        MoveTests.RunUntil(() => !info.sous_marin, 2f);
+        RunUntil(() => !info.sous_marin, 2f);
         Assert.True(poule.transform.position.y > -0.9f);
         Assert.False(poule.transform.Find("subMarin").GetComponent<SpriteRenderer>().enabled);
         Assert.Empty(Engine.Errors);
