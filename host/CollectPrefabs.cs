@@ -1,4 +1,5 @@
 using UnityEngine;
+using static Make;
 
 /// <summary>
 /// The prefabs of the collecting levels (levels 4 and 11-14), loaded by name from the rows of
@@ -17,11 +18,6 @@ public static class CollectPrefabs
         Resources.Provide("engrenages", Gear);
         Resources.Provide("pont_levis", Drawbridge);
         Resources.Provide("secret_block", SecretBlock);
-    }
-
-    static GameObject Sprite(string name)
-    {
-        return Make.Obj(name).Has<SpriteRenderer>();
     }
 
     /// <summary>A hammer (tag "maillet", that item_map removes once taken).</summary>

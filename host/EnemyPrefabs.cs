@@ -1,4 +1,5 @@
 using UnityEngine;
+using static Make;
 
 /// <summary>
 /// The prefabs of the enemies and hazards (levels 20-22), loaded by name from the rows of
@@ -31,11 +32,6 @@ public static class EnemyPrefabs
         Resources.Provide("dropplet", Dropplet);
         Resources.Provide("stop haut", () => Stop("stop haut"));
         Resources.Provide("stop bas", () => Stop("stop bas"));
-    }
-
-    static GameObject Sprite(string name, GameObject parent = null, bool shown = true, float x = 0f, float y = 0f)
-    {
-        return Make.Obj(name, parent, x, y).Has<SpriteRenderer>(r => r.enabled = shown);
     }
 
     /// <summary>A body moved by its script, not by the physics.</summary>

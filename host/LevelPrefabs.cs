@@ -1,4 +1,5 @@
 using UnityEngine;
+using static Make;
 using UnityEngine.UI;
 
 /// <summary>
@@ -30,11 +31,6 @@ public static class LevelPrefabs
         Resources.Provide("robot", Robot);
         Resources.Provide("stop gauche", () => Stop("stop gauche"));
         Resources.Provide("stop droite", () => Stop("stop droite"));
-    }
-
-    static GameObject Sprite(string name, GameObject parent = null, bool shown = true, float x = 0f, float y = 0f)
-    {
-        return Make.Obj(name, parent, x, y).Has<SpriteRenderer>(r => r.enabled = shown);
     }
 
     /// <summary>An effect left where a pickup was taken; it goes after a second.</summary>

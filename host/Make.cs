@@ -17,6 +17,11 @@ public static class Make
         return go;
     }
 
+    public static GameObject Sprite(string name, GameObject parent = null, bool shown = true, float x = 0f, float y = 0f)
+    {
+        return Obj(name, parent, x, y).Has<SpriteRenderer>(r => r.enabled = shown);
+    }
+
     public static GameObject Tagged(this GameObject go, string tag)
     {
         go.tag = tag;

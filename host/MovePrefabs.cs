@@ -1,4 +1,5 @@
 using UnityEngine;
+using static Make;
 
 /// <summary>
 /// The prefabs of the movement, water, pipe and power levels (levels 3 and 5-9), loaded by name
@@ -35,11 +36,6 @@ public static class MovePrefabs
             Resources.Provide(name, () => Tutorial(name));
         }
         Resources.Provide("tuto_mob", MobTutorial);
-    }
-
-    static GameObject Sprite(string name, GameObject parent = null, bool shown = true, float x = 0f, float y = 0f)
-    {
-        return Make.Obj(name, parent, x, y).Has<SpriteRenderer>(r => r.enabled = shown);
     }
 
     /// <summary>
