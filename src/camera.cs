@@ -106,10 +106,16 @@ public class camera : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Full retry from the start door: the old player goes, the run's save is cleared and the door
-	/// rebuilds the level's items and spawns a new player.
+	/// Retry. A saved run resumes at its checkpoint, and a retry from the ending screen (no
+	/// game-over panel shown) gives the level as at its first entry: both as a new start of the
+	/// level does. Otherwise a full retry from the start door: the old player goes, the run's save
+	/// is cleared and the door rebuilds the level's items and spawns a new player.
 	/// </summary>
 	public void reload_lvl () {
+		if (GetComponent<SaveAndLoad> ().load_or_delect () || !panel.activeSelf) {
+			SceneManager.LoadScene ("Untitled");
+			return;
+		}
 		Destroy (GameObject.Find ("poule(Clone)"));
 		panel.SetActive (false);
 		key = false;

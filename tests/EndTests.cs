@@ -66,6 +66,14 @@ public class EndTests : GameTest
         Assert.False(Shown("martache"));
         Assert.True(At("poule(Clone)").x > stopped.x + 1f);
 
+        // The spikes past it: retry resumes the bought checkpoint, with the coins taken before it.
+        Until(() => Program.Find("Canvas/game_over").activeSelf);
+        Program.Press("Canvas/game_over/retry");
+        Engine.Run(2);
+        Assert.Equal(check.x, At("poule(Clone)").x);
+        Assert.Equal(13, GameObject.Find("poule(Clone)").GetComponent<item_map>().coins);
+        Assert.Empty(GameObject.Find("Level_Parent/Pieces").GetComponentsInChildren<getCoinsInGame>());
+
         Play("level 1");
         Engine.Step();
         Assert.Equal(check.x, At("poule(Clone)").x);

@@ -96,10 +96,15 @@ public class LevelTests : GameTest
         Engine.RunSeconds(4f);
         Assert.Contains("sound: music plays death_hit", lines);
         Assert.True(GameObject.Find("Canvas/game_over").activeSelf);
+        Assert.Equal(1, GameObject.Find("poule(Clone)").GetComponent<item_map>().coins);
 
+        // No checkpoint was bought: the level starts over from its door, the coin back in place.
         Program.Press("Canvas/game_over/retry");
+        Engine.Run(2);
         Assert.Null(GameObject.Find("Canvas/game_over"));
         Near(new Vector3(1f, -0.35f, 0f), At("poule(Clone)"));
+        Assert.Equal(0, GameObject.Find("poule(Clone)").GetComponent<item_map>().coins);
+        Assert.NotNull(Piece("piece pile(Clone)", 2.5f));
         Assert.True(GameObject.Find("poule(Clone)").GetComponent<update_info>().began);
 
         Release();
