@@ -26,10 +26,18 @@ namespace UnityEngine.UI
         public bool interactable = true;
         public UnityEvent onClick = new UnityEvent();
 
-        /// <summary>A press on the button, as a finger would make it: the handlers that the scene wires to onClick run. Not a Unity API.</summary>
+        /// <summary>
+        /// A press on the button, as a finger would make it: the handlers that the scene wires to
+        /// onClick run. A finger can't reach it while its Image is hidden or a Canvas above it is
+        /// disabled. Not a Unity API.
+        /// </summary>
         public bool Press()
         {
             if (!interactable || !isActiveAndEnabled) return false;
+            Image image = GetComponent<Image>();
+            if (image != null && !image.enabled) return false;
+            for (Transform t = transform; t != null; t = t.parent)
+                if (t.GetComponent<Canvas>() != null && !t.GetComponent<Canvas>().enabled) return false;
             onClick.Invoke();
             return true;
         }
