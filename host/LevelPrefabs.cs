@@ -140,7 +140,8 @@ public static class LevelPrefabs
     /// <summary>
     /// A checkpoint (tag "check"), whose position is 0.75 above the floor so that the player resumes
     /// 0.4 under it: its lock "cadenas" (child 0), its lit sign "on" (child 1), the
-    /// countdown "time" at child 2/0/0 that porte_began reaches by index, and the shock "choc".
+    /// countdown "time" at child 2/0/0 that porte_began reaches by index (its canvas is not named
+    /// "Canvas", the HUD that the scripts find by that name), and the shock "choc".
     /// </summary>
     static GameObject Checkpoint()
     {
@@ -148,7 +149,7 @@ public static class LevelPrefabs
         check.Box(0.6f, 1f, true).offset = new Vector2(0f, -0.25f);
         GameObject cadenas = Sprite("cadenas", check);
         GameObject on = Sprite("on", check, false);
-        GameObject panel = Make.Obj("panel", Make.Obj("Canvas", check).Has<Canvas>(), 0f, 0.5f);
+        GameObject panel = Make.Obj("panel", Make.Obj("Canvas_timer", check).Has<Canvas>(), 0f, 0.5f);
         GameObject time = Make.Obj("time", panel).Has<Text>(t => t.enabled = false);
         time.With<pub_active>(p => { p.checkpoint = check; p.text = time.GetComponent<Text>(); });
         GameObject choc = Make.Obj("choc", check).Has<ParticleSystem>().Has<particule_scale>();

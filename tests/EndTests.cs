@@ -87,7 +87,7 @@ public class EndTests : GameTest
         Play("level 1");
         Release();
         Engine.RunSeconds(4f);
-        Text time = Program.Find("checkpoint(Clone)/Canvas/panel/time").GetComponent<Text>();
+        Text time = Program.Find("checkpoint(Clone)/Canvas_timer/panel/time").GetComponent<Text>();
 
         Advertisement.NextResult = ShowResult.Skipped;
         Program.Press("AD");
@@ -162,6 +162,7 @@ public class EndTests : GameTest
         Assert.Equal("TRUE", PlayerPrefs.GetString("isEffect"));
         Assert.Equal("DESACTIVE", PlayerPrefs.GetString("level 40save"));
         Assert.False(PlayerPrefs.HasKey("level 40coins:") || PlayerPrefs.HasKey("level 40player_x"));
+        Assert.False(Program.Find("Timer").transform.parent.GetComponent<Canvas>().enabled);
 
         // The ending screen: all coins and six rubies light the three stars and the cup.
         foreach (string star in new[] { "etoile", "etoile2", "etoile3", "coupe" })
