@@ -5,8 +5,8 @@ using UnityEngine.UI;
 /// <summary>
 /// The level scene "Untitled": "Main Camera" (the level controller, its buttons, the level parser,
 /// the save, the camera follow) with its children "Compas", "Pluie_Poussiere/Rain_Particles" and
-/// "End_Level"; "backCamera"; "Level_Parent" and "Level_Parent/Pieces" that the level's pieces go
-/// under; the HUD "Canvas" with the game-over panel, the checkpoint menu, the shop and the pause
+/// "End_Level"; "backCamera"; "Level_Parent" (with send_elem) and "Level_Parent/Pieces" that the
+/// level's pieces go under; the HUD "Canvas" with the game-over panel, the checkpoint menu, the shop and the pause
 /// button; "PopupPanel"; the sound objects "music", "ambient" and "realMusic"; "endingAnimation";
 /// the first-play tutorial "begin_canvas_new"; and the "loading" canvas. The level itself is built
 /// from Resources/Parsed_Levels when camera awakes, and the start door spawns the player.
@@ -44,7 +44,8 @@ public static class LevelScene
         cam.transform.position = new Vector3(0f, 0f, -115f);
         GameObject back = Make.Obj("backCamera");
         back.With<Camera>(c => c.enabled = false);
-        GameObject levelParent = Make.Obj("Level_Parent");
+        // send_elem counts the level's checkpoints and hammers once its pieces are placed.
+        GameObject levelParent = Make.Obj("Level_Parent").Has<send_elem>();
         Make.Obj("Pieces", levelParent);
 
         // Children by index: time_record hides child 1 (the rain) on the ending screen.

@@ -3,7 +3,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The world map "instance_lvl": "MainCamera" with the map's moves, the info panel's filler, the
-/// level loader and the reset; the level dots "1" to "100" under "button_world"; the hen
+/// level loader and the reset; the level dots "1" to "100" under "button_world", each with its
+/// stars and cup "etoiles/etoile1" to "etoile3" and "etoiles/coupe"; the hen
 /// "img_poule" with its body "corp (1)" and wheels; "sprite", the hen's first stop; the info panel
 /// "info_lvl"; the zoom buttons and the first-time hand; the power icon and its panel; the popup;
 /// the effects and the "loading" canvas.
@@ -42,6 +43,20 @@ public static class WorldMapScene
         Hand_Event handEvent = hand.With<Hand_Event>(h => { h.Zoom = zoom; h.hand = 0; });
         hand.Button(handEvent.First_event_done).onClick.AddListener(touch.Full_zoom);
 
+        // The info panel: found_lvl fills the named parts; fond stops the map's moves while it shows.
+        // It comes before the dots, so that GameObject.Find("coupe") finds its cup, not a dot's.
+        GameObject info = Make.Obj("info_lvl").Has<Canvas>(c => c.enabled = false);
+        GameObject panel = Make.Obj("panel", info).Has<Image>();
+        Make.Obj("fond", panel).Has<Image>().Has<desactivate_touch>();
+        foreach (string name in new[] { "lvl_name", "martache_print", "check_print", "best_time", "Coins" })
+            Make.Obj(name, panel).Has<Text>().Has<touch_for_button>();
+        foreach (string name in new[] { "star1", "star2", "star3", "rubis1", "rubis2", "rubis3", "rubis4", "rubis5", "rubis6", "coupe", "ImgCoin", "ImgCoin (1)" })
+            Make.Obj(name, panel).Has<Image>().Has<touch_for_button>();
+        Make.Obj("play", panel).Has<Image>().Button(charg.is_my_lvl);
+        Canvas infoCanvas = info.GetComponent<Canvas>(), buttonsCanvas = buttons.GetComponent<Canvas>();
+        Button close = Make.Obj("close", panel).Has<Image>().Button(() => infoCanvas.enabled = false);
+        close.onClick.AddListener(() => buttonsCanvas.enabled = true);
+
         Make.Obj("6_world").Has<SpriteRenderer>();
         GameObject world = Make.Obj("button_world");
         Sprite off = new Sprite { name = "bouton_off" }, end = new Sprite { name = "bouton_end" };
@@ -52,6 +67,11 @@ public static class WorldMapScene
             dot.Box(2f, 2f, true);
             dot.With<touch_pastille>(t => { t.bouton_off = off; t.bouton_end = end; });
             Make.Obj("number", dot).Has<Text>().Has<print_text>();
+            // The level's stars and cup above its dot, each with its shadow, as print_etoile reads them.
+            GameObject stars = Make.Obj("etoiles", dot, 0f, 1.2f);
+            string[] names = { "etoile1", "etoile2", "etoile3", "coupe" };
+            for (int i = 0; i < names.Length; i++)
+                Make.Sprite("Shadow", Make.Sprite(names[i], stars, false, -0.9f + 0.6f * i).Has<print_etoile>());
         }
 
         // info places itself once the dots have set map_lvl, and before the hen's Start reads it.
@@ -66,19 +86,6 @@ public static class WorldMapScene
 
         Make.Obj("Stars_effect").Has<ParticleSystem>();
         Make.Obj("S_Holy_s").Has<ParticleSystem>();
-
-        // The info panel: found_lvl fills the named parts; fond stops the map's moves while it shows.
-        GameObject info = Make.Obj("info_lvl").Has<Canvas>(c => c.enabled = false);
-        GameObject panel = Make.Obj("panel", info).Has<Image>();
-        Make.Obj("fond", panel).Has<Image>().Has<desactivate_touch>();
-        foreach (string name in new[] { "lvl_name", "martache_print", "check_print", "best_time", "Coins" })
-            Make.Obj(name, panel).Has<Text>().Has<touch_for_button>();
-        foreach (string name in new[] { "star1", "star2", "star3", "rubis1", "rubis2", "rubis3", "rubis4", "rubis5", "rubis6", "coupe", "ImgCoin", "ImgCoin (1)" })
-            Make.Obj(name, panel).Has<Image>().Has<touch_for_button>();
-        Make.Obj("play", panel).Has<Image>().Button(charg.is_my_lvl);
-        Canvas infoCanvas = info.GetComponent<Canvas>(), buttonsCanvas = buttons.GetComponent<Canvas>();
-        Button close = Make.Obj("close", panel).Has<Image>().Button(() => infoCanvas.enabled = false);
-        close.onClick.AddListener(() => buttonsCanvas.enabled = true);
 
         // A power's icon on the map; its panel closes itself.
         Make.Obj("power", null, Dot(3).x, Dot(3).y + 3f).Has<SpriteRenderer>().Box(2f, 2f, true);

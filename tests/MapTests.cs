@@ -46,6 +46,8 @@ public class MapTests : GameTest
     [Fact]
     public void A_reached_dot_opens_its_panel_and_play_loads_the_level()
     {
+        // Level 2's first run counts its checkpoints and hammers (none) for the panel.
+        Play("level 2");
         PlayerPrefs.SetInt("First_Hand_Event", 1);
         PlayerPrefs.SetString("first_zoom", "FALSE");
         PlayerPrefs.SetString("language", "english");
@@ -88,6 +90,9 @@ public class MapTests : GameTest
         Assert.Equal(0f, Program.Find("star2").GetComponent<Image>().color.a);
         Assert.Equal(Color.white, Program.Find("rubis2").GetComponent<Image>().color);
         Assert.Equal(Color.clear, Program.Find("rubis3").GetComponent<Image>().color);
+        Assert.Equal(new[] { "0", "0" }, new[] { Program.Find("check_print").GetComponent<Text>().text, Program.Find("martache_print").GetComponent<Text>().text });
+        Assert.Equal(Color.white, Program.Find("button_world/2/etoiles/etoile1").GetComponent<SpriteRenderer>().color);
+        Assert.Equal(Color.clear, Program.Find("button_world/2/etoiles/etoile2").GetComponent<SpriteRenderer>().color);
 
         Program.Press("info_lvl/panel/play");
         Engine.Step();
