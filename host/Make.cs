@@ -73,4 +73,18 @@ public static class Make
     }
 
     public static AudioClip Clip(string name) { return new AudioClip { name = name }; }
+
+    /// <summary>An animation clip of that length, looping or not, whose events call these methods at these times.</summary>
+    public static AnimationClip Clip(string name, float length, bool loop, params (float time, string method)[] events)
+    {
+        var clip = new AnimationClip { name = name, length = length, wrapMode = loop ? WrapMode.Loop : WrapMode.Default };
+        foreach (var e in events) clip.AddEvent(new AnimationEvent { time = e.time, functionName = e.method });
+        return clip;
+    }
+
+    /// <summary>A legacy Animation whose clip plays on its own when the object starts.</summary>
+    public static GameObject Plays(this GameObject go, AnimationClip clip)
+    {
+        return go.Has<Animation>(a => { a.AddClip(clip, clip.name); a.clip = clip; });
+    }
 }

@@ -1,7 +1,7 @@
 // Stand-in for Unity's player loop (Unity is not available here). Not a Unity API: the start (host/)
 // and the tests drive frames through it. Each frame: Start, FixedUpdate steps with the 2D physics,
-// Update, coroutines, Start of the scripts that came during them, LateUpdate, then the deferred
-// Destroy with OnDestroy.
+// Update, coroutines, the events of the clips playing, Start of the scripts that came during them,
+// LateUpdate, then the deferred Destroy with OnDestroy.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -12,6 +12,7 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> roots = new List<GameObject>();
         static readonly List<Component> behaviours = new List<Component>();
+        static readonly List<Component> animations = new List<Component>();
         static readonly List<Component> pendingAwake = new List<Component>();
         static readonly List<KeyValuePair<Object, float>> pendingDestroy = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo>();
@@ -74,6 +75,7 @@ namespace UnityEngine
         {
             Changed();
             if (c is MonoBehaviour) behaviours.Add(c);
+            else if (c is Animation || c is Animator) animations.Add(c);
             if (awakeSuspended > 0) pendingAwake.Add(c);
             else Awaken(c);
         }
@@ -239,6 +241,8 @@ namespace UnityEngine
                 foreach (Coroutine routine in mb.coroutines.ToArray())
                     if (routine.Ready) routine.Step();
             }
+            foreach (Component c in animations.ToArray())
+                if (Updatable(c)) { if (c is Animation a) a.Advance(); else ((Animator)c).Advance(); }
             if (animationEvents != null) animationEvents();
             // As Unity's delayed Start calls: a script that came during Update, a coroutine or an
             // animation event starts in the same frame.
@@ -303,6 +307,7 @@ namespace UnityEngine
             if (c is MonoBehaviour mb) mb.StopAllCoroutines();
             c.destroyed = true;
             behaviours.Remove(c);
+            animations.Remove(c);
         }
 
         /// <summary>Destroys every object of the scene but those kept with DontDestroyOnLoad.</summary>
@@ -319,6 +324,7 @@ namespace UnityEngine
             roots.Clear();
             Changed();
             behaviours.Clear();
+            animations.Clear();
             pendingAwake.Clear();
             pendingDestroy.Clear();
             Errors.Clear();
