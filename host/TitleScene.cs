@@ -20,15 +20,22 @@ public static class TitleScene
         cam.With<charg_my_lvl>();
         cam.With<SaveAndLoad>();
 
-        // The logo's clip fires Launch_Intro at its end.
-        GameObject logo = Make.Obj("Logo", Make.Obj("Animation", cam));
+        // The logo's clip plays on its own and fires Launch_Intro at its end.
+        GameObject logo = Make.Obj("Logo", Make.Obj("Animation", cam)).Plays(Make.Clip("logo", 2f, false, (2f, "Launch_Intro")));
         logo.With<AudioSource>(a => a.playOnAwake = false);
         logo.AddComponent<AudioSource>().playOnAwake = false;
         logo.With<first_time_intro>();
 
-        // The intro's clip fires startRain, the play_* sounds, then Intro_done.
+        // The intro's clip, the default state of its Animator (enabled by Launch_Intro), fires the
+        // crickets, the spider, the thunder with startRain and the rain, the hen, the music, then
+        // Intro_done: the title shows some 11 s after the start.
         GameObject intro = Make.Obj("Intro");
-        intro.With<Animator>(a => a.enabled = false);
+        intro.With<Animator>(a =>
+        {
+            a.enabled = false;
+            a.AddState(Make.Clip("intro", 7f, false, (0.2f, "play_grillon"), (1.5f, "play_spider"), (3f, "play_thunder"),
+                (3f, "startRain"), (3.2f, "play_rain"), (4.5f, "play_poule"), (5.5f, "play_music"), (7f, "Intro_done")), "intro");
+        });
         intro.With<AudioSource>(a => a.playOnAwake = false);
         intro.AddComponent<AudioSource>().playOnAwake = false;
         intro.With<first_time_intro>(i => { i.grillons = Make.Clip("grillons"); i.spider = Make.Clip("spider"); i.poule = Make.Clip("poule"); i.thunder = Make.Clip("thunder"); i.rain = Make.Clip("rain"); i.music = Make.Clip("music"); });
