@@ -53,23 +53,28 @@ public static class EndPrefabs
     }
 
     /// <summary>
-    /// A cutscene: its clip plays on its own and fires endingAnime.reactivate at its end, which
-    /// removes it (obj is the cutscene itself) and shows the ending screen.
+    /// A cutscene: its clip plays on its own and fires endingAnime.reactivate at its end (after
+    /// these events), which removes it (obj is the cutscene itself) and shows the ending screen.
     /// </summary>
-    static GameObject Cutscene(string name)
+    static GameObject Cutscene(string name, float length = 6f, params (float, string)[] events)
     {
-        GameObject scene = Make.Obj(name).Has<Canvas>().Has<Animation>();
+        AnimationClip clip = Make.Clip(name, length, false, events);
+        clip.AddEvent(new AnimationEvent { time = length, functionName = "reactivate" });
+        GameObject scene = Make.Obj(name).Has<Canvas>().Plays(clip);
         scene.With<AudioSource>(a => a.clip = Make.Clip(name));
         scene.With<endingAnime>(e => e.obj = scene);
         return scene;
     }
 
-    /// <summary>Level 29's cutscene, whose clip's events start the two snails and its sound.</summary>
+    /// <summary>
+    /// Level 29's cutscene, whose clip's events start its sound and the two snails (each plays its
+    /// "Escargot" state once enabled) before its end.
+    /// </summary>
     static GameObject Cutscene29()
     {
-        GameObject scene = Cutscene("Anim_lvl29");
-        Animator first = Make.Obj("escargor_1", scene).Has<Image>().With<Animator>(a => a.enabled = false);
-        Animator second = Make.Obj("escargor_2", scene).Has<Image>().With<Animator>(a => a.enabled = false);
+        GameObject scene = Cutscene("Anim_lvl29", 8f, (0.5f, "play_sound"), (2f, "kill_escargor"), (4f, "kill_escargor"));
+        Animator first = Make.Obj("escargor_1", scene).Has<Image>().With<Animator>(a => { a.enabled = false; a.AddState(Make.Clip("Escargot", 1f, false), "Escargot"); });
+        Animator second = Make.Obj("escargor_2", scene).Has<Image>().With<Animator>(a => { a.enabled = false; a.AddState(Make.Clip("Escargot", 1f, false), "Escargot"); });
         scene.With<kill_escargor_lvl_29>(k => { k.escargor_1 = first; k.escargor_2 = second; });
         return scene;
     }
@@ -77,7 +82,7 @@ public static class EndPrefabs
     /// <summary>The last level's cutscene: the sleeping king and the "to be continued" text.</summary>
     static GameObject Ending2()
     {
-        GameObject scene = Cutscene("Ending2");
+        GameObject scene = Cutscene("Ending2", 10f);
         Picture("king", scene).Scaled(0.00055f, 0.00055f).Has<king_sleeping>(k => k.delay = 30f);
         Label("to_be_continued", scene).Has<change_ending_text>();
         return scene;

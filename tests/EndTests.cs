@@ -111,11 +111,16 @@ public class EndTests : GameTest
         Until(() => Shown("martache"));
         Engine.RunSeconds(waitAtCheckpoint);
         Release();
+        SwipeUpAtTheExit();
+        Until(() => GameObject.Find("ending(Clone)") != null);
+    }
+
+    static void SwipeUpAtTheExit()
+    {
         // At the door, the hen waits for a swipe up once it has reached its middle.
         Until(() => GameObject.Find("poule(Clone)").GetComponent<Animation>().lastPlayed == "main_ending");
         Vector2 at = Hands.OnScreen(At("poule(Clone)"));
         Hands.Swipe(at, at + new Vector2(0f, 500f), 6);
-        Until(() => GameObject.Find("ending(Clone)") != null);
     }
 
     static void Until(Func<bool> done)
@@ -127,6 +132,25 @@ public class EndTests : GameTest
     static string RunTime(string level)
     {
         return PlayerPrefs.GetInt(level + "minute") + ":" + PlayerPrefs.GetFloat(level + "centieme") + ":" + PlayerPrefs.GetFloat(level + "millieme");
+    }
+
+    [Fact]
+    public void Level_4s_cutscene_gives_way_to_the_ending_screen_by_itself()
+    {
+        // A run resumed past the locked door, a few steps from the exit.
+        PlayerPrefs.SetString("level 4save", "ACTIVE");
+        PlayerPrefs.SetFloat("level 4player_x", 12.3f);
+        Play("level 4");
+        Release();
+        SwipeUpAtTheExit();
+        Until(() => GameObject.Find("Anim_lvl4(Clone)") != null);
+        Assert.Null(GameObject.Find("ending(Clone)"));
+
+        Until(() => GameObject.Find("ending(Clone)") != null);
+        Engine.Step();
+        Assert.Null(GameObject.Find("Anim_lvl4(Clone)"));
+        Assert.Equal(1, PlayerPrefs.GetInt("level 4 anim"));
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
