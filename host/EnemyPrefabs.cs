@@ -73,11 +73,20 @@ public static class EnemyPrefabs
     /// <summary>
     /// A snail walking between the stops (move_trap reads its root collider), its pivot at its
     /// feet: its shell "escargor_coquille", "kill_play" that kills, "Detector" that sees the player
-    /// along walls and player layers, the stomp "hit", and five balls that its shot animation fires.
+    /// along walls and player layers, the stomp "hit", and five balls. Its Animator's states: the
+    /// walk, the shots (looping: a ball each time, then a turn to the player), the death when
+    /// stomped, and the way out, whose end revives it (escargor_move.reset).
     /// </summary>
     static GameObject Snail()
     {
-        GameObject snail = Sprite("escargor_editor").Moved().Has<Animator>();
+        GameObject snail = Sprite("escargor_editor").Moved().Has<Animator>(a =>
+        {
+            a.AddState(Clip("escargor_iddle", 1f, true), "escargor_iddle");
+            a.AddState(Clip("Escargot_shot", 1.2f, true, (0.6f, "shoot"), (1.2f, "change_direction")), "Escargot_shot");
+            a.AddState(Clip("Escargor_shot_right", 1.2f, true, (0.6f, "shoot"), (1.2f, "change_direction")), "Escargor_shot_right");
+            a.AddState(Clip("Escargot", 0.5f, false), "Escargot");
+            a.AddState(Clip("Escargot_out", 1f, false, (1f, "reset")), "Escargot_out");
+        });
         snail.Box(0.8f, 0.6f, true).offset = new Vector2(0f, 0.3f);
         Sprite("escargor_coquille", snail, true, 0.1f, 0.35f);
         GameObject kill = Make.Obj("kill_play", snail, 0f, 0.25f);
@@ -212,10 +221,14 @@ public static class EnemyPrefabs
         return bow;
     }
 
-    /// <summary>Flames: a solid jet that burns the player on contact (flamme).</summary>
+    /// <summary>
+    /// Flames: a solid jet that burns the player on contact (flamme). Its looping clip rearms the
+    /// sound at each start (reset) and calls son as the jet rises and falls: the gurgle sounds once
+    /// a loop near the camera.
+    /// </summary>
     static GameObject Flames()
     {
-        GameObject flames = Sprite("flamme").Has<Animation>();
+        GameObject flames = Sprite("flamme").Plays(Clip("flamme", 2f, true, (0f, "reset"), (0.2f, "son"), (1.2f, "son")));
         flames.Box(0.4f, 1f).offset = new Vector2(0f, 0.5f);
         flames.With<flamme>();
         return flames;

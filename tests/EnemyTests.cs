@@ -86,11 +86,31 @@ public class EnemyTests : GameTest
             GameObject.Find("Main Camera").GetComponent<SaveAndLoad>().Saves();
         }
 
+        // The stomped snail comes back when its way-out clip ends (escargor_move.reset).
+        escargor_move snail = GameObject.Find("escargor_editor(Clone)").GetComponent<escargor_move>();
+        Assert.True(snail.my_death);
+        Engine.RunSeconds(6.5f);
+        Assert.Contains("animation: escargor_editor(Clone) plays Escargot_out", lines);
+        Assert.False(snail.my_death);
+        Assert.True(GameObject.Find("escargor_editor(Clone)/kill_play").GetComponent<BoxCollider2D>().enabled);
+
         Assert.Equal("5,-0.7:10,1.6:", PlayerPrefs.GetString("level 20monster:"));
         Assert.Equal(":23,0.6", PlayerPrefs.GetString("level 20flymouse:"));
         Assert.Null(GameObject.Find("robot(Clone)"));
         Assert.Null(GameObject.Find("spider copie(Clone)"));
         Assert.True(GameObject.Find("flymouse(Clone)").GetComponent<flymouse>().isDead);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void The_snail_shoots_its_balls_at_the_hen_from_its_clip()
+    {
+        DropAt("level 20", 19.5f, 0f);
+        Engine.RunSeconds(3f);
+        // Released towards the snail.
+        Program.Run("swipe 1300 540 900 540");
+        Assert.True(Until("sound: music plays escargor_shot"));
+        Assert.Contains(GameObject.Find("escargor_editor(Clone)").GetComponent<escargor_move>().ball, b => b.is_moving);
         Assert.Empty(Engine.Errors);
     }
 
