@@ -141,10 +141,14 @@ public static class LevelPrefabs
     /// A checkpoint (tag "check"), whose position is 0.75 above the floor so that the player resumes
     /// 0.4 under it: its lock "cadenas" (child 0), its lit sign "on" (child 1), the
     /// countdown "time" at child 2/0/0 that porte_began reaches by index, and the shock "choc".
+    /// Its clip "anim_check", when it is bought or resumed, sizes the shock (check_info.active_choc)
+    /// and rings (check_info.ding).
     /// </summary>
     static GameObject Checkpoint()
     {
-        GameObject check = Sprite("checkpoint").Tagged("check").Has<Animation>();
+        AnimationClip lit = Make.Clip("anim_check", 1f, false, (0.4f, "ding"));
+        lit.AddEvent(new AnimationEvent { time = 0.1f, functionName = "active_choc", floatParameter = 1.5f });
+        GameObject check = Sprite("checkpoint").Tagged("check").Has<Animation>(a => a.AddClip(lit, "anim_check"));
         check.Box(0.6f, 1f, true).offset = new Vector2(0f, -0.25f);
         GameObject cadenas = Sprite("cadenas", check);
         GameObject on = Sprite("on", check, false);

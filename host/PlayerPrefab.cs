@@ -22,7 +22,8 @@ public static class PlayerPrefab
         // The edge at the feet is off (death switches it off too): on, each trigger that the player
         // enters would also hear it as a second "poule(Clone)", and the jetpack station toggles twice.
         poule.With<EdgeCollider2D>(e => { e.points = new[] { new Vector2(-0.4f, -0.5f), new Vector2(0.4f, -0.5f) }; e.enabled = false; });
-        poule.With<Animation>();
+        // Its clip at the exit, once the door is up, turns it to its ending pose (player_sprite.active_ending).
+        poule.With<Animation>().AddClip(Make.Clip("end_lvl", 0.8f, false, (0.1f, "active_ending")), "end_lvl");
 
         // corp: child 0 holds the stomp particles; child 1 "roues" the wheels, whose first child
         // moving flips and whose "roue" death hides.
