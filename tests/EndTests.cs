@@ -143,7 +143,7 @@ public class EndTests : GameTest
     }
 
     [Fact]
-    public void Level_4s_cutscene_gives_way_to_the_ending_screen_by_itself()
+    public void Level_4s_cutscene_gives_way_to_the_ending_screen_by_itself_and_retry_starts_the_level_anew()
     {
         // A run resumed past the locked door, a few steps from the exit.
         PlayerPrefs.SetString("level 4save", "ACTIVE");
@@ -158,6 +158,12 @@ public class EndTests : GameTest
         Engine.Step();
         Assert.Null(GameObject.Find("Anim_lvl4(Clone)"));
         Assert.Equal(1, PlayerPrefs.GetInt("level 4 anim"));
+
+        // Retry: the level as at its first entry, whose gear lowers the drawbridge again.
+        Program.Press("ending(Clone)/retry");
+        Engine.Run(2);
+        Release();
+        Until(() => GameObject.Find("pont_levis(Clone)").transform.eulerAngles.z == 0f);
         Assert.Empty(Engine.Errors);
     }
 
