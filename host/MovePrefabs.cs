@@ -53,11 +53,13 @@ public static class MovePrefabs
 
     /// <summary>
     /// A bumper: its pad "detectMono" (on the ground layer, so it can be stood on) launches the
-    /// player that touches it and plays the bumper's Animation.
+    /// player that touches it and plays the bumper's Animation; the root's trigger (bumper, with its
+    /// Animator) turns the player to face the bumper's side, its x scale.
     /// </summary>
     static GameObject Bumper()
     {
-        GameObject bumper = Sprite("bumper").Has<Animation>();
+        GameObject bumper = Sprite("bumper").Has<Animation>().Has<Animator>().Has<bumper>();
+        bumper.Box(0.9f, 0.4f, true).offset = new Vector2(0f, 0.15f);
         GameObject pad = Make.Obj("detectMono", bumper, 0f, 0.15f).OnLayer(LevelPrefabs.Ground);
         pad.Box(0.8f, 0.3f);
         pad.With<bumperAnim>();

@@ -9,7 +9,7 @@ public class MoveTests : GameTest
     /// the hen waits at the start door.
     /// </summary>
     [Fact]
-    public void Swipes_turn_and_run_the_hen_a_tap_jumps_a_swipe_down_drops_walls_stop_it_bumpers_launch_it()
+    public void Swipes_turn_and_run_the_hen_a_tap_jumps_a_swipe_down_drops_walls_stop_it_bumpers_launch_and_turn_it()
     {
         GameObject poule = Play("level 5", "swapeDown");
         Transform hen = poule.transform;
@@ -38,9 +38,12 @@ public class MoveTests : GameTest
         Assert.Equal(-0.35f, hen.position.y, 2);
         Assert.True(hen.position.x < 7.5f);
 
-        // The bumper at x 10 launches it high.
+        // The bumper at x 10 launches it high; the next one, facing left, turns it back.
         RunUntil(() => hen.position.y > 1.5f, 2f);
         Assert.Contains("sound: music plays bumper", lines);
+        RunUntil(() => hen.localScale.x < 0f, 3f);
+        Assert.InRange(hen.position.x, 12f, 13.5f);
+        Assert.Contains("sound: music plays jump_ressort", lines);
         Assert.Empty(Engine.Errors);
     }
 
