@@ -41,6 +41,23 @@ public class LevelTests : GameTest
         Assert.Empty(Engine.Errors);
     }
 
+    /// <summary>
+    /// Each level of the data that the map's dots open: its start door, the hen, its exit, and the
+    /// key altar that the compass (on at every level start) looks up.
+    /// </summary>
+    [Fact]
+    public void Every_level_of_the_map_has_its_start_door_the_hen_and_its_exit()
+    {
+        for (int level = 1; level <= WorldMapScene.Levels; level++)
+        {
+            Play("level " + level);
+            Assert.Equal("level " + level, GameObject.Find("level_name").GetComponent<Text>().text);
+            foreach (string piece in new[] { "porte starter(Clone)", "poule(Clone)", "porte_fin(Clone)", "AutelClef(Clone)" })
+                Assert.True(GameObject.Find(piece) != null, "level " + level + " has no " + piece);
+        }
+        Assert.Empty(Engine.Errors);
+    }
+
     [Fact]
     public void A_fresh_start_waits_for_a_swipe_and_a_saved_run_resumes_where_it_was()
     {
