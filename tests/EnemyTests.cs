@@ -58,10 +58,10 @@ public class EnemyTests : GameTest
     [Fact]
     public void Touching_an_enemy_fire_or_lava_kills_with_its_sound_and_offers_retry_and_quit()
     {
-        foreach (var (level, x, sound) in new[] { ("level 21", 13f, "death_enemy"), ("level 22", 9f, "death_fire"), ("level 22", 17f, "death_fire") })
+        foreach (var (level, x, y, sound) in new[] { ("level 21", 13f, 2.5f, "death_enemy"), ("level 22", 9f, 1f, "death_fire"), ("level 22", 17f, 1f, "death_fire") })
         {
             lines.Clear();
-            GameObject hen = DropAt(level, x, 1f);
+            GameObject hen = DropAt(level, x, y);
             Assert.True(Until("sound: music plays " + sound), level + " at " + x);
             Assert.True(hen.GetComponent<update_info>().death);
             Assert.True(GameObject.Find("Canvas/game_over").activeSelf);
