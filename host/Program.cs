@@ -19,7 +19,7 @@ public static class Program
   pinch X Y D1 D2 [N]     two fingers from distance D1 to D2 around X Y
   hold2 X1 Y1 X2 Y2 N     two fingers held still
   key NAME [FRAMES]       a key held (left, right, up, down, space, q)
-  press PATH              a UI button pressed (its onClick handlers run)
+  press PATH              a UI button pressed (its onClick handlers run; not hidden ones)
   event PATH METHOD [ARG] an animation event on that object
   wait N | seconds S      run N frames | S seconds of game time
   print [PATH]            the active objects (or one, with its components)
