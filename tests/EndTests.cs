@@ -123,14 +123,6 @@ public class EndTests : GameTest
         Until(() => GameObject.Find("ending(Clone)") != null);
     }
 
-    static void SwipeUpAtTheExit()
-    {
-        // At the door, the hen waits for a swipe up once it has reached its middle.
-        Until(() => GameObject.Find("poule(Clone)").GetComponent<Animation>().lastPlayed == "main_ending");
-        Vector2 at = Hands.OnScreen(At("poule(Clone)"));
-        Hands.Swipe(at, at + new Vector2(0f, 500f), 6);
-    }
-
     static void Until(Func<bool> done)
     {
         for (int i = 0; i < 900 && !done(); i++) Engine.Step();

@@ -58,15 +58,24 @@ public class EnemyTests : GameTest
     [Fact]
     public void Touching_an_enemy_fire_or_lava_kills_with_its_sound_and_offers_retry_and_quit()
     {
-        foreach (var (level, x, y, sound) in new[] { ("level 21", 13f, 2.5f, "death_enemy"), ("level 22", 9f, 1f, "death_fire"), ("level 22", 17f, 1f, "death_fire") })
-        {
-            lines.Clear();
-            GameObject hen = DropAt(level, x, y);
-            Assert.True(Until("sound: music plays " + sound), level + " at " + x);
-            Assert.True(hen.GetComponent<update_info>().death);
-            Assert.True(GameObject.Find("Canvas/game_over").activeSelf);
-        }
+        // From level 21's start, a jump under its piranha (at y 1.2, between x 11 and 15).
+        GameObject poule = Play("level 21");
+        Release();
+        RunUntil(() => poule.transform.position.x > 11.7f, 5f);
+        Program.Run("tap 960 540");
+        Killed(poule, "death_enemy");
+        foreach (float x in new[] { 9f, 17f })
+            Killed(DropAt("level 22", x, 1f), "death_fire");
         Assert.Empty(Engine.Errors);
+    }
+
+    /// <summary>The hen dies with this sound, and the game-over panel shows.</summary>
+    void Killed(GameObject hen, string sound)
+    {
+        Assert.True(Until("sound: music plays " + sound), sound + " at " + hen.transform.position.x);
+        Assert.True(hen.GetComponent<update_info>().death);
+        Assert.True(GameObject.Find("Canvas/game_over").activeSelf);
+        lines.Clear();
     }
 
     [Fact]

@@ -39,6 +39,14 @@ public abstract class GameTest : IDisposable
     /// <summary>A left-to-right swipe: ends the hen's intro and releases it where it is stopped.</summary>
     protected static void Release() { Program.Run("swipe 900 540 1300 540"); }
 
+    /// <summary>At the door, the hen waits for a swipe up once it has reached its middle.</summary>
+    protected static void SwipeUpAtTheExit()
+    {
+        RunUntil(() => GameObject.Find("poule(Clone)").GetComponent<Animation>().lastPlayed == "main_ending", 15f);
+        Vector2 at = Hands.OnScreen(GameObject.Find("poule(Clone)").transform.position);
+        Hands.Swipe(at, at + new Vector2(0f, 500f), 6);
+    }
+
     protected static void RunUntil(Func<bool> done, float seconds)
     {
         for (int i = 0; i < seconds * 60f && !done(); i++) Engine.Step();

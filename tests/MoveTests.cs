@@ -9,8 +9,9 @@ public class MoveTests : GameTest
     /// the hen waits at the start door.
     /// </summary>
     [Fact]
-    public void Swipes_turn_and_run_the_hen_a_tap_jumps_a_swipe_down_drops_walls_stop_it_bumpers_launch_and_turn_it()
+    public void Swipes_turn_and_run_the_hen_a_tap_jumps_a_swipe_down_drops_walls_stop_it_bumpers_launch_and_turn_it_to_the_exit()
     {
+        PlayerPrefs.SetInt("map_lvl", 5);
         GameObject poule = Play("level 5", "swapeDown");
         Transform hen = poule.transform;
 
@@ -38,12 +39,20 @@ public class MoveTests : GameTest
         Assert.Equal(-0.35f, hen.position.y, 2);
         Assert.True(hen.position.x < 7.5f);
 
-        // The bumper at x 10 launches it high; the next one, facing left, turns it back.
+        // The bumper at x 10 launches it high; run left into it, it turns the hen back to the right.
         RunUntil(() => hen.position.y > 1.5f, 2f);
         Assert.Contains("sound: music plays bumper", lines);
-        RunUntil(() => hen.localScale.x < 0f, 3f);
-        Assert.InRange(hen.position.x, 12f, 13.5f);
+        RunUntil(() => hen.position.y < -0.3f, 2f);
+        lines.Clear();
+        Program.Run("swipe 1300 540 900 540");
+        RunUntil(() => hen.localScale.x < 0f, 1f);
+        RunUntil(() => hen.localScale.x > 0f, 2f);
+        Assert.InRange(hen.position.x, 10f, 11.5f);
         Assert.Contains("sound: music plays jump_ressort", lines);
+
+        // On to the exit: the level is finished and the next one opens on the map.
+        SwipeUpAtTheExit();
+        RunUntil(() => PlayerPrefs.GetInt("map_lvl") == 6, 5f);
         Assert.Empty(Engine.Errors);
     }
 
