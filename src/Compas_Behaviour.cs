@@ -47,6 +47,7 @@ public class Compas_Behaviour : MonoBehaviour {
 		if (PlayerPrefs.HasKey("compass")){
 			GetComponent<SpriteRenderer>().enabled = true;
 			transform.Find("Aiguille").GetComponent<SpriteRenderer>().enabled = true;
+			this.enabled = true;
 		}
 		else {
 			this.enabled = false;

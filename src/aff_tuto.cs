@@ -67,8 +67,8 @@ public class aff_tuto : MonoBehaviour
             //mettre en pause le terrain
             Time.timeScale = 0.0f;
         }
-        //versifier si le canvas exist
-        if (GameObject.Find("Canvas") && GameObject.Find("Canvas").GetComponent<Canvas>())
+        //versifier si un tutoriel est ouvert et si le canvas exist
+        if (Time.timeScale == 0.0f && GameObject.Find("Canvas") && GameObject.Find("Canvas").GetComponent<Canvas>())
         {
             //deactiver le canvas principal
             GameObject.Find("Canvas").GetComponent<Canvas>().enabled = false;

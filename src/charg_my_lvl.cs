@@ -16,8 +16,6 @@ public class charg_my_lvl : MonoBehaviour {
 			PlayerPrefs.SetString("countLvl",nb.ToString());
 			PlayerPrefs.SetInt("numberOfLvl",100);
 		}else{
-			nb = PlayerPrefs.GetInt("numberOfLvl");
-			PlayerPrefs.SetString("countLvl",nb.ToString());
 			nb = int.Parse(PlayerPrefs.GetString("countLvl"));
 			PlayerPrefs.SetInt("numberOfLvl",nb);
 			PlayerPrefs.SetString("countLvl","void");

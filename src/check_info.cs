@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using System.Text.RegularExpressions;
+using System.Globalization;
 
 /// <summary>
 /// Checkpoint that starts locked and is unlocked by an ad; its saved position persists in
@@ -90,7 +91,7 @@ public class check_info : MonoBehaviour
                 // ":".
                 if(for_vec.Length>1){
                 //je verifie si le checkpoint match avec la save
-                    if(element.transform.position.x.ToString()==for_vec[0] && element.transform.position.y.ToString()==for_vec[1]){
+                    if(element.transform.position.x.ToString(CultureInfo.InvariantCulture)==for_vec[0] && element.transform.position.y.ToString(CultureInfo.InvariantCulture)==for_vec[1]){
                         element.GetComponent<check_info>().buy=true;
                         element.GetComponent<check_info>().martached=true;
                         element.GetComponent<SpriteRenderer>().enabled=false;

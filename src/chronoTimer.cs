@@ -23,20 +23,21 @@ public class chronoTimer : MonoBehaviour {
     }
 
     /// <summary>
-    /// Runs only while activate is set. done becomes true once seconds goes below zero.
+    /// Runs only while activate is set. done becomes true once seconds goes below zero with no
+    /// minute left.
     /// </summary>
     void Timer()
     {
-        if (seconds < 0)
+        if (seconds < 0 && minutes == 0)
         {
             done = true;
         }
         // The countdown uses seconds and minutes together, with seconds counting down by frame
         // time.
-        if (seconds == 0)
+        if (seconds <= 0)
         {
             seconds = 59;
-            if (minutes == 1)
+            if (minutes >= 1)
             {
                 minutes--;
             }

@@ -65,7 +65,7 @@ public class death : MonoBehaviour
                     {
                         // For the jet pack the parent's rotation is reset and both nozzles are
                         // switched off.
-                        sprites[i].transform.parent.localRotation = new Quaternion((int)TOUT.ZERO, (int)TOUT.ZERO, (int)TOUT.ZERO, (int)TOUT.ZERO);
+                        sprites[i].transform.parent.localRotation = Quaternion.identity;
                         sprites[i].transform.GetChild((int)TOUT.ZERO).gameObject.SetActive(false);
                         sprites[i].transform.GetChild((int)TOUT.UN).gameObject.SetActive(false);
                     }
@@ -88,7 +88,7 @@ public class death : MonoBehaviour
                 player.GetComponent<Rigidbody2D>().AddForce(new Vector2((int)TOUT.ZERO, 700));
                 player.GetComponent<player_sprite>().SubFace.GetComponent<SpriteRenderer>().enabled = true;
                 player.GetComponent<player_sprite>().sous_marin.GetComponent<SpriteRenderer>().enabled = false;
-                player.transform.rotation = new Quaternion((int)TOUT.ZERO, (int)TOUT.ZERO, (int)TOUT.ZERO, (int)TOUT.ZERO);
+                player.transform.rotation = Quaternion.identity;
             }
             else if (player.GetComponent<update_info>().deadInci)
             {

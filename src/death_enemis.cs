@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 #region Desc
 /// <summary>
 /// @Script death_enemis
@@ -37,7 +38,7 @@ public class death_enemis : MonoBehaviour {
 
         // The origin position is stored, not where the bat died, so a loader can match the bat at
         // its spawn point.
-        player.GetComponent<item_map>().pos_flymouse += parent.GetComponent<flymouse>().origin.x + "," + parent.GetComponent<flymouse>().origin.y;
+        player.GetComponent<item_map>().pos_flymouse += parent.GetComponent<flymouse>().origin.x.ToString(CultureInfo.InvariantCulture) + "," + parent.GetComponent<flymouse>().origin.y.ToString(CultureInfo.InvariantCulture);
 
         parent.GetComponent<flymouse>().GetComponent<BoxCollider2D>().enabled = false;
 
@@ -81,7 +82,7 @@ public class death_enemis : MonoBehaviour {
                 col.gameObject.GetComponent<item_map>().pos_flymouse += ":";
             }
 
-            col.gameObject.GetComponent<item_map>().pos_flymouse += parent.GetComponent<flymouse>().origin.x + "," + parent.GetComponent<flymouse>().origin.y;
+            col.gameObject.GetComponent<item_map>().pos_flymouse += parent.GetComponent<flymouse>().origin.x.ToString(CultureInfo.InvariantCulture) + "," + parent.GetComponent<flymouse>().origin.y.ToString(CultureInfo.InvariantCulture);
             
             parent.GetComponent<flymouse>().GetComponent<BoxCollider2D>().enabled = false;
           

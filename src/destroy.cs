@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using System.Text.RegularExpressions;
+using System.Globalization;
 
 public class destroy : MonoBehaviour
 {
@@ -32,7 +33,7 @@ public class destroy : MonoBehaviour
 				posGowith = Regex.Split(posindiv, ",");
 				// Entries without a comma are skipped, so an empty string or a trailing ":"
 				// removes nothing.
-				if (posGowith.Length > 1 && posGowith[0] == go.transform.position.x.ToString() && posGowith[1] == go.transform.position.y.ToString())
+				if (posGowith.Length > 1 && posGowith[0] == go.transform.position.x.ToString(CultureInfo.InvariantCulture) && posGowith[1] == go.transform.position.y.ToString(CultureInfo.InvariantCulture))
 					Destroy(go);
 			}
 		}

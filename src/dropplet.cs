@@ -11,7 +11,7 @@ public class dropplet : MonoBehaviour {
 	}
 
     void OnCollisionEnter2D(Collision2D col) {
-        if (col.gameObject.tag == "mur" || col.gameObject.tag == "plateforme")
+        if (col.gameObject.tag == "mur" || col.gameObject.tag == "plateform")
         {
             GetComponent<Animation>().Play("droppletEnd");
             GetComponent<SpriteRenderer>().enabled = false;

@@ -33,8 +33,8 @@ public class flymouse : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Moves toward (toGoX, toGoY) by the given step on each axis. An axis stops once it matches
-	/// the target to 3 decimals, which keeps the bat from shaking around the target.
+	/// Moves toward (toGoX, toGoY) by the given step on each axis. An axis within one step of the
+	/// target lands on it, which keeps the bat from shaking around the target.
 	/// </summary>
 	void moveTo (float toGoX, float toGoY, float moveValueX, float moveValueY){
         float x = transform.position.x;
@@ -50,10 +50,10 @@ public class flymouse : MonoBehaviour {
 			moveValueX *= -1.0f;
         if(toGoY < y)
 			moveValueY *= -1.0f;
-		if (System.Math.Round (toGoX, 3) == System.Math.Round (x, 3))
-			moveValueX = 0.0f;
-		if (System.Math.Round (toGoY, 3) == System.Math.Round (y, 3))
-			moveValueY = 0.0f;
+		if (Mathf.Abs (toGoX - x) <= Mathf.Abs (moveValueX) * Time.deltaTime * 60f)
+			moveValueX = (toGoX - x) / (Time.deltaTime * 60f);
+		if (Mathf.Abs (toGoY - y) <= Mathf.Abs (moveValueY) * Time.deltaTime * 60f)
+			moveValueY = (toGoY - y) / (Time.deltaTime * 60f);
         
 		x += moveValueX* Time.deltaTime * 60f;
 		y += moveValueY* Time.deltaTime * 60f;

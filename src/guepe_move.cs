@@ -85,8 +85,9 @@ public class guepe_move : MonoBehaviour
                 update = poule.GetComponent<update_info>();
         }
         
-        // While the game is paused, not started, stopped or over, the wasp freezes.
-        if (update.paused || update.began || update.stop || update.death)
+        // While there is no chicken yet, or the game is paused, not started, stopped or over, the
+        // wasp freezes.
+        if (update == null || update.paused || update.began || update.stop || update.death)
             return;
         
         if(poule)

@@ -163,7 +163,7 @@ public class input : MonoBehaviour {
 	}
 	void touch_stationary()
 	{
-		input_second = Input.GetTouch(0).position;
+		input_second = Input.touchCount > 0 ? Input.GetTouch(0).position : input_first;
 		float b = input_first.x - input_second.x;
 		float d = input_first.y - input_second.y;
 

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class item_map : MonoBehaviour {
 
@@ -128,14 +129,14 @@ public class item_map : MonoBehaviour {
 
 	/// <summary>
 	/// Position strings have the form "x,y:x,y:". Empty segments split into one part and are
-	/// skipped. float.Parse follows the current culture.
+	/// skipped. The numbers are read with a dot for decimals, as they are written.
 	/// </summary>
 	public void destroy_send(string pos_name, string tag){
 		this.nb_elem = Regex.Split (pos_name, ":");
 		foreach (var item in this.nb_elem) {
 			this.nb_memo = Regex.Split (item, ",");
 			if (this.nb_memo.Length > 1) {
-				this.destroy_is_elem (float.Parse(nb_memo [0]), float.Parse(nb_memo [1]), tag);
+				this.destroy_is_elem (float.Parse(nb_memo [0], CultureInfo.InvariantCulture), float.Parse(nb_memo [1], CultureInfo.InvariantCulture), tag);
 			}
 		}
 	}

@@ -291,8 +291,8 @@ public class jetpack : MonoBehaviour
             }
             else if (!GetComponent<commun_anim>().move_little(player, gameObject, 0.01f, 0.0f))
             {
-                // An all-zero quaternion is not a valid rotation; it is used as the upright reset.
-                player.transform.rotation = new Quaternion((int)TOUT.ZERO, (int)TOUT.ZERO, (int)TOUT.ZERO, (int)TOUT.ZERO);
+                // The hen is set upright again.
+                player.transform.rotation = Quaternion.identity;
                 player.GetComponent<update_info>().animate = false;
                 player.GetComponent<update_info>().stop = true;
                 // Refills the fuel bar to full width after removal.

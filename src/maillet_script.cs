@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Hammer pickup that appends its position to the player's saved list and updates the hammer count.
@@ -16,7 +17,7 @@ public class maillet_script : MonoBehaviour {
 			col.gameObject.GetComponent<item_map>().set_maillet("1");
 			// Each entry is "x,y:", e.g. picking at (3.5, -2) appends "3.5,-2:", so the string
 			// always ends with a colon.
-			col.gameObject.GetComponent<item_map>().pos_maillet += transform.transform.position.x +","+transform.transform.position.y;
+			col.gameObject.GetComponent<item_map>().pos_maillet += transform.transform.position.x.ToString(CultureInfo.InvariantCulture) +","+transform.transform.position.y.ToString(CultureInfo.InvariantCulture);
 			col.gameObject.GetComponent<item_map>().pos_maillet += ":";
 			PlayerPrefs.SetString(lvl_name,col.gameObject.GetComponent<item_map>().pos_maillet);
 			PlayerPrefs.SetInt("nb_martache",col.gameObject.GetComponent<item_map>().get_maillet());

@@ -29,7 +29,7 @@ public class mouve_fleche : MonoBehaviour
         }
         trigger.enabled=false;
         // Hides the arrow with an x scale of 0.01 that keeps the facing sign; Update treats
-        // exactly 0.01 as the cue to show it again.
+        // exactly 0.01 either way as the cue to show it again, facing the same way.
         transform.localScale=new Vector3(.01f*Mathf.Sign(transform.localScale.x),0,0);
         play_sound=false;
         time=0;
@@ -61,8 +61,8 @@ public class mouve_fleche : MonoBehaviour
             }
         }
         if(is_moving){
-            if(transform.localScale.x.CompareTo(0.01f)==0){
-                transform.localScale=Vector3.one;
+            if(Mathf.Abs(transform.localScale.x).CompareTo(0.01f)==0){
+                transform.localScale=new Vector3(Mathf.Sign(transform.localScale.x),1,1);
                 trigger.enabled=true;
             }
         }

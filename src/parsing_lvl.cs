@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Builds a level from the bundled "Parsed_Levels" text. Each row is split on ';' into 12 fields:
@@ -438,9 +439,9 @@ public class parsing_lvl : MonoBehaviour {
 	void add_pos_elem()
 	{
 		if (elem.name == "robot")
-			pos_robot += elem.transform.position.x + "," + elem.transform.position.y + ":";
+			pos_robot += elem.transform.position.x.ToString(CultureInfo.InvariantCulture) + "," + elem.transform.position.y.ToString(CultureInfo.InvariantCulture) + ":";
 		else if (elem.name == "spider copie")
-			pos_spider += elem.transform.position.x + "," + elem.transform.position.y + ":";
+			pos_spider += elem.transform.position.x.ToString(CultureInfo.InvariantCulture) + "," + elem.transform.position.y.ToString(CultureInfo.InvariantCulture) + ":";
 	}
 		
 	/// <summary>
@@ -453,11 +454,11 @@ public class parsing_lvl : MonoBehaviour {
 		restitus_elem(element);
 		// Only the caller's "ok" lets rows change the camera bounds.
 		if(max_min == "ok")
-			get_born (element, float.Parse (element [4]) + addx, float.Parse (element [5]) + addy);
-		elem.transform.position = new Vector3 (float.Parse (element [4]) + addx, float.Parse (element [5]) + addy, int.Parse (element [3]));
+			get_born (element, float.Parse (element [4], CultureInfo.InvariantCulture) + addx, float.Parse (element [5], CultureInfo.InvariantCulture) + addy);
+		elem.transform.position = new Vector3 (float.Parse (element [4], CultureInfo.InvariantCulture) + addx, float.Parse (element [5], CultureInfo.InvariantCulture) + addy, int.Parse (element [3]));
 		// The angle is negated, so the file's degrees turn the piece clockwise in Unity.
-		elem.transform.rotation = Quaternion.Euler (0.0f, 0.0f, -float.Parse (element [6]));
-		elem.transform.localScale = new Vector3 (float.Parse (element [7]), float.Parse (element [8]), 1);
+		elem.transform.rotation = Quaternion.Euler (0.0f, 0.0f, -float.Parse (element [6], CultureInfo.InvariantCulture));
+		elem.transform.localScale = new Vector3 (float.Parse (element [7], CultureInfo.InvariantCulture), float.Parse (element [8], CultureInfo.InvariantCulture), 1);
 
 		// addx is reset here, but addy is only reset at the end, after the collectible positions
 		// have been recorded.
@@ -509,13 +510,13 @@ public class parsing_lvl : MonoBehaviour {
 		// Collectible positions are read from the prefab before the addy reset and include the
 		// offsets. Entries end with ':' so they can be counted.
 		if (elem.name == "Rubis") {
-			pos_rubis += elem.transform.position.x + "," + elem.transform.position.y + ":";
+			pos_rubis += elem.transform.position.x.ToString(CultureInfo.InvariantCulture) + "," + elem.transform.position.y.ToString(CultureInfo.InvariantCulture) + ":";
 			nb_rubis++;
 		}
 		if (elem.name == "piece pile")
-			pos_coins += elem.transform.position.x + "," + elem.transform.position.y + ":";
+			pos_coins += elem.transform.position.x.ToString(CultureInfo.InvariantCulture) + "," + elem.transform.position.y.ToString(CultureInfo.InvariantCulture) + ":";
 		if (elem.name == "grosse_piece_face")
-			pos_big_coins += elem.transform.position.x + "," + elem.transform.position.y + ":";
+			pos_big_coins += elem.transform.position.x.ToString(CultureInfo.InvariantCulture) + "," + elem.transform.position.y.ToString(CultureInfo.InvariantCulture) + ":";
 		addy = 0.0f;
 	}
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Gem pickup: adds 100 to the score and records its position in the player's gem list.
@@ -30,7 +31,7 @@ public class piece_script : MonoBehaviour {
 			GameObject.Find ("music").GetComponent<music>().rubis_1(jet.GetComponent<item_map>().piece);
 			jet.GetComponent<item_map>().piece += 1;
 			jet.GetComponent<item_map>().score += 100;
-			jet.gameObject.GetComponent<item_map>().pos_piece += transform.position.x + "," + transform.position.y;
+			jet.gameObject.GetComponent<item_map>().pos_piece += transform.position.x.ToString(CultureInfo.InvariantCulture) + "," + transform.position.y.ToString(CultureInfo.InvariantCulture);
 			OnDestroying ();
 		} else if (jet.name == "subMarin" && !found) {
 			found = true;
@@ -39,7 +40,7 @@ public class piece_script : MonoBehaviour {
 			jet.transform.parent.GetComponent<item_map>().piece += 1;
 			jet.transform.parent.GetComponent<item_map>().score += 100;
 			GameObject.Find("music").GetComponent<music>().rubis_1(jet.transform.parent.GetComponent<item_map>().piece);
-			jet.transform.parent.gameObject.GetComponent<item_map>().pos_piece += transform.position.x + "," + transform.position.y;
+			jet.transform.parent.gameObject.GetComponent<item_map>().pos_piece += transform.position.x.ToString(CultureInfo.InvariantCulture) + "," + transform.position.y.ToString(CultureInfo.InvariantCulture);
 			OnDestroying ();
 		}
 	}

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using UnityEngine.SocialPlatforms;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Level-start controller placed at the entry door; restores a saved run or places the player
@@ -299,7 +300,7 @@ public class porte_began : MonoBehaviour {
 					if (bdd2.Length > 1) {
 						// Matching relies on float.ToString giving the same text as when the
 						// origin was stored.
-						if (bdd2 [0] == flymouse.GetComponent<flymouse> ().origin.x.ToString () && bdd2 [1] == flymouse.GetComponent<flymouse> ().origin.y.ToString ()) {
+						if (bdd2 [0] == flymouse.GetComponent<flymouse> ().origin.x.ToString (CultureInfo.InvariantCulture) && bdd2 [1] == flymouse.GetComponent<flymouse> ().origin.y.ToString (CultureInfo.InvariantCulture)) {
 							flymouse.transform.GetChild (1).GetComponent<death_enemis> ().kill (player);
 						}
 					}
@@ -335,9 +336,8 @@ public class porte_began : MonoBehaviour {
 		foreach(string rub in rubis){
 			string[] rub_pos = Regex.Split (rub,",");
 			if (rub_pos.Length > 1) {
-				// float.Parse follows the current culture, so the stored text must use its decimal
-				// separator.
-				list [name].transform.position = new Vector3 (float.Parse (rub_pos [0]), float.Parse (rub_pos [1]), 0.0f);
+				// The stored text uses a dot for decimals, whatever the device's culture.
+				list [name].transform.position = new Vector3 (float.Parse (rub_pos [0], CultureInfo.InvariantCulture), float.Parse (rub_pos [1], CultureInfo.InvariantCulture), 0.0f);
 				GameObject instance = (GameObject)Instantiate (list[name]);
 				instance.transform.SetParent(GameObject.Find("Level_Parent/Pieces").transform);
 			}
@@ -425,7 +425,7 @@ public class porte_began : MonoBehaviour {
 					foreach(string b in bdd){
 						string[] io = Regex.Split (b, ",");
 						if(io.Length > 1){
-							if (io [0] == check.GetComponent<flymouse>().origin.x.ToString () && io [1] == check.GetComponent<flymouse>().origin.y.ToString ()) {
+							if (io [0] == check.GetComponent<flymouse>().origin.x.ToString (CultureInfo.InvariantCulture) && io [1] == check.GetComponent<flymouse>().origin.y.ToString (CultureInfo.InvariantCulture)) {
 								alive = true;
 								break;
 							}

@@ -3,6 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class stop_player : MonoBehaviour
 {
@@ -275,7 +276,7 @@ public class stop_player : MonoBehaviour
                 gamer.GetComponent<item_map>().pos_checkpoint = PlayerPrefs.GetString(lvl_checkpoint);
                 // Appends "x,y:" to the level's checkpoint list, for example "12.5,3:" after
                 // earlier entries.
-                gamer.GetComponent<item_map>().pos_checkpoint += saving_point.transform.position.x + "," + saving_point.transform.position.y;
+                gamer.GetComponent<item_map>().pos_checkpoint += saving_point.transform.position.x.ToString(CultureInfo.InvariantCulture) + "," + saving_point.transform.position.y.ToString(CultureInfo.InvariantCulture);
 
                 gamer.GetComponent<item_map>().pos_checkpoint += ":";//separateur
                 PlayerPrefs.SetString(lvl_checkpoint, gamer.GetComponent<item_map>().pos_checkpoint);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.Purchasing;
@@ -55,7 +56,7 @@ public class EndTests : GameTest
         Program.Press("martache");
         Vector3 check = At("checkpoint(Clone)");
         Assert.Equal(9, PlayerPrefs.GetInt("nb_martache"));
-        Assert.Equal(check.x + "," + check.y + ":", PlayerPrefs.GetString("level 1checkpoint:"));
+        Assert.Equal(check.x.ToString(CultureInfo.InvariantCulture) + "," + check.y.ToString(CultureInfo.InvariantCulture) + ":", PlayerPrefs.GetString("level 1checkpoint:"));
         Assert.Equal(1, PlayerPrefs.GetInt("All_checkpoint"));
         Assert.Contains("progress ACHIEVEMENT_ID_MARTACHED 100", Social.Reports);
         Assert.Equal("ACTIVE", PlayerPrefs.GetString("level 1save"));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -9,7 +10,8 @@ using Xunit;
 /// <summary>
 /// Each test starts from an empty engine and a save in a file of its own that holds only the marks
 /// of the first-play and bulb tutorials seen (they stop the game when shown; their own test takes
-/// the marks away), and sees the lines that the game reports.
+/// the marks away), and sees the lines that the game reports. It runs as on a device whose locale
+/// writes decimals with a comma.
 /// </summary>
 public abstract class GameTest : IDisposable
 {
@@ -19,6 +21,7 @@ public abstract class GameTest : IDisposable
     protected GameTest()
     {
         Engine.Reset();
+        CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
         Engine.Reported += lines.Add;
         PlayerPrefs.FilePath = savePath;
         PlayerPrefs.SetString("elementFirst", "check");
