@@ -111,24 +111,24 @@ public class ending_player : MonoBehaviour
 
 	private void check_achievement()
 	{
-		// Only an exact match triggers a report, so a total that jumps past 30, 100, 250 or 600 in
-		// one level never reports that step.
-		if (PlayerPrefs.GetInt("All_rubis") == 30)
+		// Every step reached is reported, so a total that jumps past 30, 100, 250 or 600 in one
+		// level still reports that step.
+		if (PlayerPrefs.GetInt("All_rubis") >= 30)
 			Social.ReportProgress("ACHIEVEMENT_ID_RUBIS_30", 100, (bool sucess) =>
 				{
 					print("rubis 30 achieve");
 				});
-		else if (PlayerPrefs.GetInt("All_rubis") == 100)
+		if (PlayerPrefs.GetInt("All_rubis") >= 100)
 			Social.ReportProgress("ACHIEVEMENT_ID_RUBIS_100", 100, (bool sucess) =>
 				{
 					print("rubis 100 achieve");
 				});
-		else if (PlayerPrefs.GetInt("All_rubis") == 250)
+		if (PlayerPrefs.GetInt("All_rubis") >= 250)
 			Social.ReportProgress("ACHIEVEMENT_ID_RUBIS_250", 100, (bool sucess) =>
 				{
 					print("rubis 250 achieve");
 				});
-		else if (PlayerPrefs.GetInt("All_rubis") == 600)
+		if (PlayerPrefs.GetInt("All_rubis") >= 600)
 			Social.ReportProgress("ACHIEVEMENT_ID_RUBIS_600", 100, (bool sucess) =>
 				{
 					print("rubis 600 achieve");

@@ -29,9 +29,8 @@ void Start () {
     else
         max_btn = pos.y + 1;
 
-    // Uses absolute values, so the midpoint is only exact when both x values share a sign; e.g. 4
-    // and 2 give an offset of 1.
-    delay_x = Mathf.Abs(pos_poule.x) - Mathf.Abs( pos.x);
+    // Half the gap between the two x values, whatever their signs; e.g. 4 and 2 give an offset of 1.
+    delay_x = Mathf.Abs(pos_poule.x - pos.x);
     if (delay_x != 0)
       delay_x /= 2;
 

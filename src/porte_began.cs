@@ -125,10 +125,11 @@ public class porte_began : MonoBehaviour {
 	public void Start () {		
 		lvl_name = PlayerPrefs.GetString ("nameOfLevel");
 		// Entering a different level than last time clears this level's saved state before
-		// anything reads it.
+		// anything reads it; the level entered is recorded either way.
 		if (PlayerPrefs.HasKey ("lastLevel") && PlayerPrefs.GetString ("lastLevel") != lvl_name) {
 			reset_lvl ();
 		}
+		PlayerPrefs.SetString ("lastLevel", lvl_name);
 		text = GameObject.Find("Timer");
 
 		instance_door();

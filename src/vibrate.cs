@@ -10,10 +10,9 @@ public class vibrate : MonoBehaviour {
     public float min_x;
     public float speed;
     /// <summary>
-    /// Holds only two start positions, so make_vibrate must have two entries or fewer or Start
-    /// throws.
+    /// The start positions of make_vibrate, one each.
     /// </summary>
-    readonly private Vector2[] init_pos_other = new Vector2[(int)number.TWO];
+    private Vector2[] init_pos_other;
     Vector2 init_pos;
     public bool vibrate_x = true;
     public bool vibrate_y;
@@ -21,6 +20,7 @@ public class vibrate : MonoBehaviour {
     void Start ()
     {
         init_pos = transform.localPosition;
+        init_pos_other = new Vector2[make_vibrate.Length];
         for (int i = 0; i < make_vibrate.Length; i++)
         {
             init_pos_other[i] = make_vibrate[i].transform.localPosition;

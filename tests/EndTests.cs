@@ -169,7 +169,7 @@ public class EndTests : GameTest
         PlayerPrefs.SetInt("level 40coins_max_get", 10);
         PlayerPrefs.SetInt("level 40rubis_max_get", 0);
         PlayerPrefs.SetInt("All_coins", 50);
-        PlayerPrefs.SetInt("All_rubis", 24);
+        PlayerPrefs.SetInt("All_rubis", 25);
         PlayerPrefs.SetInt("All_etoile", 17);
         PlayerPrefs.SetInt("All_coupe", 2);
         Play("level 40");
@@ -179,7 +179,7 @@ public class EndTests : GameTest
         Assert.Equal(run, RunTime("level 40Record"));
         long score = PlayerPrefs.GetInt("level 40minute") * 60000L + (long)PlayerPrefs.GetFloat("level 40centieme") * 1000L + (long)PlayerPrefs.GetFloat("level 40millieme") * 10L;
         Assert.Contains("score LEADERBOARD_ID_LEVEL_40 " + score, Social.Reports);
-        Assert.Equal(new[] { 53, 13, 30, 6 }, new[] { PlayerPrefs.GetInt("All_coins"), PlayerPrefs.GetInt("level 40coins_max_get"), PlayerPrefs.GetInt("All_rubis"), PlayerPrefs.GetInt("level 40rubis_max_get") });
+        Assert.Equal(new[] { 53, 13, 31, 6 }, new[] { PlayerPrefs.GetInt("All_coins"), PlayerPrefs.GetInt("level 40coins_max_get"), PlayerPrefs.GetInt("All_rubis"), PlayerPrefs.GetInt("level 40rubis_max_get") });
         Assert.Contains("progress ACHIEVEMENT_ID_RUBIS_30 100", Social.Reports);
         Assert.Equal(41, PlayerPrefs.GetInt("map_lvl"));
         Assert.Equal("TRUE", PlayerPrefs.GetString("isEffect"));
@@ -205,7 +205,7 @@ public class EndTests : GameTest
         Finish(2f);
         Assert.NotEqual(run, RunTime("level 40"));
         Assert.Equal(run, RunTime("level 40Record"));
-        Assert.Equal(new[] { 53, 30, 41, 20, 3 }, new[] { PlayerPrefs.GetInt("All_coins"), PlayerPrefs.GetInt("All_rubis"), PlayerPrefs.GetInt("map_lvl"), PlayerPrefs.GetInt("All_etoile"), PlayerPrefs.GetInt("All_coupe") });
+        Assert.Equal(new[] { 53, 31, 41, 20, 3 }, new[] { PlayerPrefs.GetInt("All_coins"), PlayerPrefs.GetInt("All_rubis"), PlayerPrefs.GetInt("map_lvl"), PlayerPrefs.GetInt("All_etoile"), PlayerPrefs.GetInt("All_coupe") });
         Assert.StartsWith("best time 00:0" + (int)PlayerPrefs.GetFloat("level 40Recordcentieme") + ":", Program.Find("ending(Clone)/best_time").GetComponent<Text>().text);
 
         Program.Press("ending(Clone)/map");

@@ -11,6 +11,7 @@ public class EnemyTests : GameTest
     {
         PlayerPrefs.SetString("nameOfLevel", level);
         PlayerPrefs.SetString(level + "save", "ACTIVE");
+        PlayerPrefs.SetString("lastLevel", level);
         PlayerPrefs.SetFloat(level + "player_x", x);
         PlayerPrefs.SetFloat(level + "player_y", y);
         Scenes.Open(Scenes.Level);

@@ -89,6 +89,11 @@ public class LevelTests : GameTest
         Assert.Null(Piece("piece pile(Clone)", 4f));
         Assert.Equal(2, poule.GetComponent<item_map>().coins);
         Assert.Equal("01:05:00", GameObject.Find("Timer").GetComponent<Text>().text);
+
+        // Another level entered in between clears that saved run: level 1 starts at its door.
+        Play("level 2");
+        Play("level 1");
+        Near(new Vector3(1f, -0.35f, 0f), GameObject.Find("poule(Clone)").transform.position);
         Assert.Empty(Engine.Errors);
     }
 
@@ -114,6 +119,7 @@ public class LevelTests : GameTest
         Assert.Contains("sound: music plays death_hit", lines);
         Assert.True(GameObject.Find("Canvas/game_over").activeSelf);
         Assert.Equal(1, GameObject.Find("poule(Clone)").GetComponent<item_map>().coins);
+        Assert.Equal(Quaternion.identity, GameObject.Find("poule(Clone)").transform.localRotation);
 
         // No checkpoint was bought: the level starts over from its door, the coin back in place.
         Program.Press("Canvas/game_over/retry");
