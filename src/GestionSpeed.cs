@@ -54,7 +54,7 @@ public class GestionSpeed : MonoBehaviour {
 			// Removes 0.2 per frame at 60 fps, about 12 units per second each second.
 			rigid.velocity = new Vector2(rigid.velocity.x - 0.2f*Time.deltaTime*60, rigid.velocity.y);
 		}
-		if (rigid.velocity.x < 0)
+		else if (rigid.velocity.x < 0)
         {
 			rigid.velocity = new Vector2(rigid.velocity.x + 0.2f*Time.deltaTime*60, rigid.velocity.y);
 		}

@@ -14,7 +14,7 @@ public class Maps_particles : MonoBehaviour {
 		if (i == 2){
 			GameObject.Find("Sun").GetComponent<Light>().color = new Color(1f, 1f, 1f, 1f);
 		}
-		else if (i == 4){
+		else if (i == 3){
 			GameObject.Find("Sun").GetComponent<Light>().color = new Color(1f, 1f, 1f, 1f);
 		}
 		for (int j = 0; j < i; j++){

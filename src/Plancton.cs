@@ -151,10 +151,14 @@ public class Plancton : MonoBehaviour
             if (rgd.velocity.x > 0)
                 rgd.velocity = new Vector2(-rgd.velocity.x / 2, rgd.velocity.y);
         }
+        else if (rgd.velocity.x < 0)
+            rgd.velocity = new Vector2(-rgd.velocity.x / 2, rgd.velocity.y);
         if (wall.position.y > t.position.y)
         {
             if (rgd.velocity.y > 0)
                 rgd.velocity = new Vector2(rgd.velocity.x, -rgd.velocity.y / 2);
         }
+        else if (rgd.velocity.y < 0)
+            rgd.velocity = new Vector2(rgd.velocity.x, -rgd.velocity.y / 2);
     }
 }

@@ -37,7 +37,7 @@ public class active_new_visu : MonoBehaviour {
 	 if (this.gameObject.name == "barre_4(Clone)") {
 	     visu.GetComponent<Animation> ().Play ("anim_barre");
    } else {
-    GameObject star = GameObject.Find("barre_star");
+    GameObject star = transform.Find("barre_star").gameObject;
      star.GetComponent<ParticleSystem>().Play();
      ParticleSystem.EmissionModule em = star.GetComponent<ParticleSystem>().emission;
      em.enabled = true;

@@ -165,6 +165,6 @@ public class araignee : MonoBehaviour {
 
 		// time_death is set in Start to the starting height minus 5.
 		if (time_death > transform.position.y)    //on detruit l'araignée si on est trop bas
-			Destroy (gameObject);               //l'araignée
+			destruct ();                        //l'araignée et son fils
 	}
 }

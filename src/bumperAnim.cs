@@ -32,7 +32,7 @@ public class bumperAnim : MonoBehaviour {
 	/// 0.1 s later, so the flag stays up only briefly.
 	/// </summary>
 	IEnumerator setBump(Collision2D col){
-		bumpTime = 0;
+		float bumpTime = 0;
 		while(bumpTime < 0.01f){
 			bumpTime+=Time.deltaTime;
 
@@ -44,7 +44,7 @@ public class bumperAnim : MonoBehaviour {
 	}
 
 	IEnumerator unsetBump(Collision2D col){
-		bumpTime = 0;
+		float bumpTime = 0;
 		while(bumpTime < 0.1f){
 			bumpTime+=Time.deltaTime;
 			yield return 0;

@@ -34,8 +34,8 @@ public class fake_particles : MonoBehaviour {
             // On restart the spot is moved within plus or minus 0.05 of the start position, not of
             // the last position.
             t.localPosition = new Vector2(init_pos.x + Random.Range(-0.05f, 0.05f), init_pos.y + Random.Range(-0.05f, 0.05f));
-            // fade_speed is not picked again, so it keeps the value from the first growth rate.
             scale_speed = Random.Range(0.005f, 0.02f);
+            fade_speed = scale_speed * 5;
             t.localScale = new Vector3(0, 0, 1);
             image.color = new Color(1, 1, 1, 1);
         }

@@ -25,9 +25,8 @@ public class first_time : MonoBehaviour {
 			
 			PlayerPrefs.SetInt("jetPack",0);
 
-			// This runs before "nameOfLevel" is set below, so it reads whatever value that key
-			// holds at this point.
-			PlayerPrefs.SetString(PlayerPrefs.GetString("nameOfLevel")+"save","DESACTIVE");
+			// The first level's run, whose name is set as "nameOfLevel" below.
+			PlayerPrefs.SetString("level 1save","DESACTIVE");
 			PlayerPrefs.SetString("isLastLevel","DESACTIVE");
 
 

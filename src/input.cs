@@ -508,7 +508,9 @@ public class input : MonoBehaviour {
            	{
            	  securityStop++;
            	}
+           	else securityStop = 0;
          }
+         else securityStop = 0;
          if ( GetComponent<Rigidbody2D>().velocity.x == 0 )
          {
            if ( GetComponent<Rigidbody2D>().velocity.y == 0 )

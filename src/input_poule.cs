@@ -112,7 +112,7 @@ public class input_poule : MonoBehaviour
                 rigid.velocity = new Vector2( (vitesse > 0) ? vitesse_max : -vitesse_max,rigid.velocity.y);
             }
 
-            power += (vitesse > 0) ? 1 : -1;
+            power += (power > 0) ? 1 : -1;
           }
         }
     }

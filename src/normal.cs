@@ -26,7 +26,7 @@ public class normal : MonoBehaviour {
 
     public void SetWaterEffect(bool Value)
     {
-        WaterEffect = true;
+        WaterEffect = Value;
     }
 
     //Meilleur gestion de la position du joueur lors de l'entrée ou de la sortie de l'eau

@@ -34,7 +34,7 @@ public class rotation : MonoBehaviour {
         if (this.gameObject.name == "roue_loading")
             rota -= 10 * Time.deltaTime * 60;
         else
-            rota -= 2 * speed * Time.deltaTime * 60;
+            rota -= 2 * speed * (name == "Image" ? Time.unscaledDeltaTime : Time.deltaTime) * 60;
         if (right)
 			transform.rotation = Quaternion.Euler(0.0f, 0.0f, rota);
 		else

@@ -198,9 +198,9 @@ public class timer : MonoBehaviour
         if (millieme >= 100)
         {
             // Only one carry is done per call: if millieme reaches 250 in one step, one centieme
-            // is added and the rest is dropped to 0.
+            // is added and 150 is kept.
             centieme++;
-            millieme = 0;
+            millieme -= 100;
         }
         //on teste si centieme depassement 60 pour executer le bloc de code
         if (centieme >= 60)

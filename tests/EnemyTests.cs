@@ -18,10 +18,10 @@ public class EnemyTests : GameTest
         return GameObject.Find("poule(Clone)");
     }
 
-    /// <summary>Resumes level 21 with the hen against its right wall and lets it go: it stands there.</summary>
-    static void StandAtTheEnd()
+    /// <summary>Resumes a level with the hen against its right wall and lets it go: it stands there.</summary>
+    static void StandAtTheEnd(string level = "level 21")
     {
-        DropAt("level 21", 28.9f, -0.35f);
+        DropAt(level, 28.9f, -0.35f);
         Engine.RunSeconds(3f);
         Release();
         Release();
@@ -53,6 +53,14 @@ public class EnemyTests : GameTest
         for (int i = 0; i < before.Length; i++) Assert.NotEqual(before[i], after[i]);
         Assert.Contains("sound: music plays enemy_lava", lines);
         Assert.Contains("animation: dropplet(Clone) plays droppletEnd", lines);
+
+        // Level 20's bat roams from one target about its spawn point to the next.
+        StandAtTheEnd("level 20");
+        Engine.RunSeconds(3f);
+        Vector3 bat = At("flymouse(Clone)");
+        float far = 0f;
+        for (int i = 0; i < 180; i++, Engine.Step()) far = Mathf.Max(far, Vector3.Distance(bat, At("flymouse(Clone)")));
+        Assert.True(far > 0.3f, "bat moved " + far);
         Assert.Empty(Engine.Errors);
     }
 

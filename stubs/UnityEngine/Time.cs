@@ -8,6 +8,7 @@ namespace UnityEngine
 
         public static float time { get { return timeValue; } }
         public static float deltaTime { get { return deltaTimeValue; } }
+        public static float unscaledDeltaTime { get { return frameTime; } }
         public static float fixedDeltaTime { get { return 0.02f; } }
         public static float timeScale = 1f;
     }
