@@ -87,7 +87,6 @@ public class camera : MonoBehaviour {
 		update.cam_move = false;
 		update.key_activ = false;
 		Compas_Behaviour compas = GameObject.Find ("Main Camera/Compas").GetComponent<Compas_Behaviour> ();
-		compas.enabled = true;
 		compas.activate ();
 	}
 
