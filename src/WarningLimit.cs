@@ -10,7 +10,7 @@ public class WarningLimit : MonoBehaviour {
         // The tmp_main guard keeps a single warning alive; none is shown while sous_marin is set.
         if (col.gameObject.name == "poule(Clone)" && !col.gameObject.GetComponent<pouvoir>().sous_marin && tmp_main == null)
         {
-            tmp_main = Instantiate(main) as GameObject;
+            tmp_main = Instantiate(main);
         }
     }
 

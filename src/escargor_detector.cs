@@ -56,8 +56,8 @@ public class escargor_detector : MonoBehaviour
         }
         // Only layers in mur are hit, so the player must be in that mask for the name check to
         // match.
-        hit = Physics2D.Raycast(transform.position, Vector2.right, distance, (int)mur);
-        hit2 = Physics2D.Raycast(transform.position, -Vector2.right, distance, (int)mur);
+        hit = Physics2D.Raycast(transform.position, Vector2.right, distance, mur);
+        hit2 = Physics2D.Raycast(transform.position, -Vector2.right, distance, mur);
         // The player is found by name prefix, so any object named "poule(..." counts.
         if (hit.collider && hit.collider.name.Contains("poule(") && !escargot.my_death)
         {

@@ -11,7 +11,7 @@ public class getCoinsInGame : MonoBehaviour {
 	/// </summary>
 	void OnDestroying()
 	{
-		GameObject _effect = (GameObject)GameObject.Instantiate (Effect);
+		GameObject _effect = GameObject.Instantiate (Effect);
 		_effect.transform.SetParent (this.transform);
 		_effect.transform.position = this.transform.position;
 		_effect.transform.SetParent (null);

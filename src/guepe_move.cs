@@ -29,7 +29,7 @@ public class guepe_move : MonoBehaviour
         son = GameObject.Find("music").GetComponent<music>();
         anim = transform.GetChild(0).GetChild(0).GetComponent<Animator>();
         t = transform;
-        GameObject copy = Instantiate(spot) as GameObject;
+        GameObject copy = Instantiate(spot);
         copy.transform.SetParent(t);
         copy.transform.localPosition = Vector2.zero;
         // Parenting then unparenting puts the trigger at the wasp's position but leaves it in

@@ -44,8 +44,8 @@ public class move_trap : MonoBehaviour {
         else if (other.name.Contains("escargor_editor"))
         {
             // The component is cached and only looked up again when a different object enters. The
-            // cast to bool uses Unity's check for destroyed objects.
-            if (!(bool)s_escargor_move || s_escargor_move.gameObject != other)
+            // test of the component uses Unity's check for destroyed objects.
+            if (!s_escargor_move || s_escargor_move.gameObject != other)
             {
                 s_escargor_move = other.GetComponent<escargor_move>();
             }

@@ -8,7 +8,7 @@ public class movement_chain : MonoBehaviour {
 
 	void Start()
 	{
-		init_pos = (Vector2)transform.localPosition;
+		init_pos = transform.localPosition;
 		parent = transform.parent.parent.GetComponent<escargor_move>();
 	}
 
@@ -18,7 +18,7 @@ public class movement_chain : MonoBehaviour {
 		// Beyond the limit the chain snaps back to its start; x_speed is distance per 60 fps
 		// frame.
 		if (Mathf.Abs(transform.localPosition.x) > Mathf.Abs(max_x + init_pos.x * Mathf.Sign(x_speed))) {
-			transform.localPosition = (Vector3)init_pos;
+			transform.localPosition = init_pos;
 		}
 		else
 			transform.localPosition += new Vector3(x_speed * Time.deltaTime * 60,0,0);

@@ -9,7 +9,7 @@ public class piece_script : MonoBehaviour {
 	bool found = false;
 	void OnDestroying(){
 		GameObject myVFX;
-		myVFX = Instantiate(Effect) as GameObject;
+		myVFX = Instantiate(Effect);
 		// The effect is parented and then unparented only to place it at the gem, so it survives
 		// the gem's Destroy.
 		myVFX.transform.SetParent(transform);

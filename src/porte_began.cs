@@ -181,7 +181,7 @@ public class porte_began : MonoBehaviour {
 
 		// The prefab is configured after this clone is made; those settings reach only later
 		// instances.
-		GameObject v = (GameObject)Instantiate (player);
+		GameObject v = Instantiate (player);
 
 		player.GetComponent<choice_update>().sur_plateform = false;
 		cam.GetComponent<Camera>().orthographicSize = 2.5f;
@@ -313,7 +313,7 @@ public class porte_began : MonoBehaviour {
 	private void reset_flymouse(){
 		GameObject[] list_fly = GameObject.FindGameObjectsWithTag ("flymouse");
 		foreach (GameObject flymouse in list_fly) {
-			flymouse.transform.position = (Vector3)flymouse.GetComponent<flymouse> ().origin;
+			flymouse.transform.position = flymouse.GetComponent<flymouse> ().origin;
 		}
 	}
 
@@ -339,7 +339,7 @@ public class porte_began : MonoBehaviour {
 			if (rub_pos.Length > 1) {
 				// The stored text uses a dot for decimals, whatever the device's culture.
 				list [name].transform.position = new Vector3 (float.Parse (rub_pos [0], CultureInfo.InvariantCulture), float.Parse (rub_pos [1], CultureInfo.InvariantCulture), 0.0f);
-				GameObject instance = (GameObject)Instantiate (list[name]);
+				GameObject instance = Instantiate (list[name]);
 				instance.transform.SetParent(GameObject.Find("Level_Parent/Pieces").transform);
 			}
 		}

@@ -78,7 +78,7 @@ public class touchcount : MonoBehaviour {
         PlayerPrefs.SetString("first_zoom", "FALSE");
         screenDPI = Screen.dpi;
         // Height and width are swapped here, so moveSensitivityX is screen height in inches.
-        screenSize = new Vector2((float)Screen.height, (float)Screen.width);
+        screenSize = new Vector2(Screen.height, Screen.width);
         moveSensitivityX = screenSize.x / screenDPI;
         moveSensitivityY = screenSize.y / screenDPI;
         CalculateLevelBounds();

@@ -219,7 +219,7 @@ public class update_info : MonoBehaviour {
 
         // The ground test is a circle of radius rayon (0.02) at the sol transform, against the
         // is_sol layers only.
-        surlesol = (bool)Physics2D.OverlapCircle(sol.position, rayon, is_sol);
+        surlesol = Physics2D.OverlapCircle(sol.position, rayon, is_sol);
        
         
         if (surlesol)
