@@ -26,7 +26,7 @@ public class bouee : MonoBehaviour
     /// </summary>
     private void action_bouee(int number)
     {
-        if (number == 3)
+        if (number == swape_bas)
         {
             this.GetComponent<scaphandre>().ScaphandreActive();
             this.GetComponent<update_info>().bouee = false;
@@ -46,15 +46,15 @@ public class bouee : MonoBehaviour
             // A low gravity scale lets the dive sink slowly.
             rigid.gravityScale = 0.2f;
         }
-        else if (number == 2)
+        else if (number == swape_droit)
         {
             this.GetComponent<moving>().direction_droit();
         }
-        else if (number == 1)
+        else if (number == swape_gauche)
         {
             this.GetComponent<moving>().direction_gauche();
         }
-        else if(number == 5)
+        else if(number == tap)
         {
             this.GetComponent<normal>().reprise_etat_normal();
             // The sign of the x scale gives the facing, so the jump keeps the current direction.
@@ -164,7 +164,7 @@ public class bouee : MonoBehaviour
         {
             // This runs on every call under water, so the character rises even with no swipe.
             AngulareGestion();
-            if (number == 3)
+            if (number == swape_bas)
             {
                 this.GetComponent<scaphandre>().ScaphandreActive();
                 this.GetComponent<update_info>().bouee = false;
@@ -188,7 +188,7 @@ public class bouee : MonoBehaviour
         }
         else if (this.GetComponent<water_info>().sous_leau == false && this.GetComponent<water_input>().onWater == true)
         {
-            if(number == 5)
+            if(number == tap)
             {
                 this.GetComponent<update_info>().middle = true;
                 this.GetComponent<choice_update>().plateform_trigger(true);

@@ -178,7 +178,7 @@ public class choice_update : MonoBehaviour
         GameObject.Find("music").GetComponent<music>().descente_plat();
         // Layers 11 and 12 stop colliding so the hero drops through; they are not turned back on
         // here.
-        Physics2D.IgnoreLayerCollision(11, 12, true);
+        Physics2D.IgnoreLayerCollision((int)MyLayers.PLAYER, 12, true);
         // After 0.2 s the hero is flagged as jumped.
         yield return new WaitForSeconds(0.2f);
         gameObject.GetComponent<update_info>().jumped = true;

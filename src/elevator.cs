@@ -116,11 +116,11 @@ public class elevator : MonoBehaviour
         // inside the stream.
         this.transform.Translate(0, -this.down * Time.deltaTime * 60, 0);
         this.move_choice();
-        if (number == 2)
+        if (number == swape_droit)
             this.direction(250, 350, true);
-        else if (number == 1)
+        else if (number == swape_gauche)
             this.direction(-250, 350, false);
-        if (number == 1 || number == 2)
+        if (number == swape_gauche || number == swape_droit)
         {
             GameObject.Find("roue").GetComponent<SpriteRenderer>().enabled = true;
             GameObject.Find("face").GetComponent<SpriteRenderer>().enabled = false;
@@ -178,11 +178,11 @@ public class elevator : MonoBehaviour
         this.rigid.gravityScale = 0;
         this.transform.Translate(0, this.down * Time.deltaTime * 60, 0);
         this.move_choice();
-        if (number == 2)
+        if (number == swape_droit)
             this.direction(250, 350, true);
-        else if (number == 1)
+        else if (number == swape_gauche)
             this.direction(-250, 350, false);
-        if (number == 1 || number == 2)
+        if (number == swape_gauche || number == swape_droit)
         {
             GameObject.Find("roue").GetComponent<SpriteRenderer>().enabled = true;
             GameObject.Find("face").GetComponent<SpriteRenderer>().enabled = false;

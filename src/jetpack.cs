@@ -187,7 +187,7 @@ public class jetpack : MonoBehaviour
             }
             emit.rateOverTime = rate;
             vel2.y = rate_vel;
-            if (player.transform.eulerAngles.z < 19 || player.transform.eulerAngles.z > 338)
+            if (player.transform.eulerAngles.z < jet_rotation_max || player.transform.eulerAngles.z > 338)
             {
                 player.transform.Rotate(new Vector3((int)TOUT.ZERO, (int)TOUT.ZERO, (int)TOUT.UN));
             }

@@ -61,7 +61,7 @@ public class moving : MonoBehaviour {
     check_achievement();
     // Stops layers 11 and 12 from colliding, so the jump can pass through them; this call does not
     // turn it back on.
-    Physics2D.IgnoreLayerCollision(11, 12, true);
+    Physics2D.IgnoreLayerCollision((int)MyLayers.PLAYER, 12, true);
     // Clears vertical speed first, so the jump force gives the same height whether rising or
     // falling.
     rigid.velocity= new Vector2( rigid.velocity.x, 0 );

@@ -119,11 +119,11 @@ public class parachute : MonoBehaviour
         GetComponent<GestionSpeed>().reglage_velocity();
 
         // m'infos
-        if (number == 2)
+        if (number == swape_droit)
         {
             s_input_poule.add_power(number);
         }
-        else if (number == 1)
+        else if (number == swape_gauche)
         {
             s_input_poule.add_power(number);
         }
@@ -181,7 +181,7 @@ public class parachute : MonoBehaviour
 
         // Counts airborne time once memo_jet exceeds 7; FixedUpdate uses it to decide when to open
         // the parachute.
-        if (s_input.memo_jet > 7 && Iupdate.surlesol == false)
+        if (s_input.memo_jet > active_para && Iupdate.surlesol == false)
         {
             time += Time.deltaTime;
         }
@@ -210,7 +210,7 @@ public class parachute : MonoBehaviour
     /// </summary>
     public bool parachuteCondition(float timing = 0.06f)
     {
-        return s_input.memo_jet > 7 && (time >= timing || s_input.touchBumper) && s_pouvoir.parachute && !Iupdate.surlesol;
+        return s_input.memo_jet > active_para && (time >= timing || s_input.touchBumper) && s_pouvoir.parachute && !Iupdate.surlesol;
     }
 
     public void launchParachute()

@@ -149,7 +149,7 @@ public class update_info : MonoBehaviour {
             tuto_ampoule = true;
         }
 
-        Physics2D.IgnoreLayerCollision(11, 12, false);
+        Physics2D.IgnoreLayerCollision((int)MyLayers.PLAYER, 12, false);
         compas = GameObject.Find("Main Camera/Compas").GetComponent<Compas_Behaviour>();
         // The mere presence of the compass key turns the compass on, whatever its stored value.
         if (PlayerPrefs.HasKey("compass"))
@@ -212,7 +212,7 @@ public class update_info : MonoBehaviour {
             // once the player starts falling, unless inplat is set.
             if (rigid.velocity.y < 0 && !inplat )
             {
-                Physics2D.IgnoreLayerCollision(11, 12, false);
+                Physics2D.IgnoreLayerCollision((int)MyLayers.PLAYER, 12, false);
                 jumped = false;
             }
         }
