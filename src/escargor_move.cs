@@ -166,7 +166,7 @@ public class escargor_move : MonoBehaviour
         // other way, and Y is forced to 1.
         if ((move > 0 && t.localScale.x > 0) || move < 0 && t.localScale.x < 0)
         {
-            t.localScale = t.localScale = new Vector3(-t.localScale.x, 1, 1);
+            t.localScale = new Vector3(-t.localScale.x, 1, 1);
             if (!my_death)
                 detector.anime.Play("escargor_iddle");
         }

@@ -58,8 +58,7 @@ public class flymouse : MonoBehaviour {
 		x += moveValueX* Time.deltaTime * 60f;
 		y += moveValueY* Time.deltaTime * 60f;
 
-        Vector2 newPose = new Vector2(x, y);
-        transform.position = newPose;
+        transform.position = new Vector2(x, y);
 
 		// Reaching the destination to within 2 decimals clears priority, so the next Update picks
 		// a new roam target.

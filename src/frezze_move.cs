@@ -66,8 +66,7 @@ public class frezze_move : MonoBehaviour {
     /// </summary>
     private float statues_y(float inter, GameObject hotel)
     {
-        float position = hotel.transform.position.y - inter;
-        return position;
+        return hotel.transform.position.y - inter;
     }
 
     private void acceleration()

@@ -30,7 +30,7 @@ public class getCoinsInGame : MonoBehaviour {
 			// A big coin is worth 10 coins, any other 1; the score gain is 100 either way.
 			jet.GetComponent<item_map> ().coins += name != "grosse_piece_face(Clone)" ? 1 : 10; //si c'est une petite piece alors + 1 sinon + 10 car grosse piece
 			jet.GetComponent<item_map> ().score += 100;
-			jet.gameObject.GetComponent<item_map> ().pos_coins += transform.transform.position.x.ToString(CultureInfo.InvariantCulture) + "," + transform.transform.position.y.ToString(CultureInfo.InvariantCulture);			
+			jet.gameObject.GetComponent<item_map> ().pos_coins += transform.position.x.ToString(CultureInfo.InvariantCulture) + "," + transform.position.y.ToString(CultureInfo.InvariantCulture);			
 			GameObject.Find ("music").GetComponent<music> ().coin_collect (Random.Range(0, 2)); //on lance un son de piece
 			OnDestroying();
 		} else if (jet.name == "subMarin" && !found) {
@@ -39,7 +39,7 @@ public class getCoinsInGame : MonoBehaviour {
 				jet.transform.parent.gameObject.GetComponent<item_map> ().pos_coins += ":";
 			jet.transform.parent.GetComponent<item_map> ().coins += name != "grosse_piece_face(Clone)" ? 1 : 10; //si c'est une petite piece alors + 1 sinon + 10 car grosse piece
 			jet.transform.parent.GetComponent<item_map> ().score += 100;
-			jet.transform.parent.gameObject.GetComponent<item_map> ().pos_coins += transform.transform.position.x.ToString(CultureInfo.InvariantCulture) + "," + transform.transform.position.y.ToString(CultureInfo.InvariantCulture);
+			jet.transform.parent.gameObject.GetComponent<item_map> ().pos_coins += transform.position.x.ToString(CultureInfo.InvariantCulture) + "," + transform.position.y.ToString(CultureInfo.InvariantCulture);
 			GameObject.Find ("music").GetComponent<music> ().coin_collect (Random.Range(0, 2)); //on lance un son de piece
 			OnDestroying();
 		}

@@ -13,9 +13,7 @@ public class lav_man : MonoBehaviour {
         if (Vector2.Distance(transform.position, GameObject.Find("Main Camera").transform.position) < 5.0f)
             GameObject.Find("music").GetComponent<music>().enemy_lava();
 
-        Transform ft = transform.Find("CFX3_Hit_SmokePuff");
-
-        ParticleSystem.EmissionModule emission = ft.GetComponent<ParticleSystem>().emission;
+        ParticleSystem.EmissionModule emission = transform.Find("CFX3_Hit_SmokePuff").GetComponent<ParticleSystem>().emission;
         emission.enabled = true;
 
     }

@@ -10,20 +10,17 @@ public class roue_player : MonoBehaviour {
 	/// </summary>
 	public void pos_ennemis(GameObject players, GameObject parent){
 		item_map mp = players.GetComponent<item_map> ();
-		string pos = mp.pos_monster;
-		mp.pos_monster = pos + parent.GetComponent<araignee> ().first_posx.ToString(CultureInfo.InvariantCulture) + "," + parent.GetComponent<araignee> ().first_posy.ToString(CultureInfo.InvariantCulture) + ":";
+		mp.pos_monster += parent.GetComponent<araignee> ().first_posx.ToString(CultureInfo.InvariantCulture) + "," + parent.GetComponent<araignee> ().first_posy.ToString(CultureInfo.InvariantCulture) + ":";
 	}
 
 	public void pos_robot(GameObject players, GameObject parent){
 		item_map mp = players.GetComponent<item_map> ();
-		string pos = mp.pos_monster;
-		mp.pos_monster = pos + parent.GetComponent<robot> ().first_posx.ToString(CultureInfo.InvariantCulture) + "," + parent.GetComponent<robot> ().first_posy.ToString(CultureInfo.InvariantCulture) + ":";
+		mp.pos_monster += parent.GetComponent<robot> ().first_posx.ToString(CultureInfo.InvariantCulture) + "," + parent.GetComponent<robot> ().first_posy.ToString(CultureInfo.InvariantCulture) + ":";
 	}
 
 	public void pos_flymouse(GameObject players, GameObject parent) {
 		item_map mp = players.GetComponent<item_map> ();
-		string pos = mp.pos_monster;
-		mp.pos_monster = pos + parent.GetComponent<flymouse> ().origin.x.ToString(CultureInfo.InvariantCulture) + "," + parent.GetComponent<flymouse> ().origin.y.ToString(CultureInfo.InvariantCulture) + ":";
+		mp.pos_monster += parent.GetComponent<flymouse> ().origin.x.ToString(CultureInfo.InvariantCulture) + "," + parent.GetComponent<flymouse> ().origin.y.ToString(CultureInfo.InvariantCulture) + ":";
 	}
 
 	/// <summary>
