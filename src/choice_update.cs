@@ -50,12 +50,12 @@ public class choice_update : MonoBehaviour
         }
     }
     //Remet les ponts levis à plat si les engranages ont déjà été récupérés, sinon les relève.
-    public void add_pos_levis(bool number)
+    public void add_pos_levis(bool a_plat)
     {
         GameObject[] pont = GameObject.FindGameObjectsWithTag("levis");
         for (int i = (int)TOUT.ZERO; i < pont.Length; i++)
         {
-            if (number)
+            if (a_plat)
             {
                 pont[i].GetComponent<levis>().remise_a_plat();
             }

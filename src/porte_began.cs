@@ -416,7 +416,7 @@ public class porte_began : MonoBehaviour {
 	/// flymouse string.
 	/// </summary>
 	public void reset_flymouse2(bool save){
-		bool alive = false;
+		bool stays_dead = false;
 		GameObject[] check_dead;
 		string[] bdd = Regex.Split(PlayerPrefs.GetString (lvl_name + "flymouse:"), ":");
 		check_dead = GameObject.FindGameObjectsWithTag("flymouse");
@@ -427,17 +427,17 @@ public class porte_began : MonoBehaviour {
 						string[] io = Regex.Split (b, ",");
 						if(io.Length > 1){
 							if (io [0] == check.GetComponent<flymouse>().origin.x.ToString (CultureInfo.InvariantCulture) && io [1] == check.GetComponent<flymouse>().origin.y.ToString (CultureInfo.InvariantCulture)) {
-								alive = true;
+								stays_dead = true;
 								break;
 							}
 						}
 					}
 				}
-				if (!alive) {
+				if (!stays_dead) {
 					check.GetComponent<flymouse> ().rebirth_flymouse ();
 				}
 				// Reset per flymouse so one listed entry does not keep the next one dead.
-				alive = false;
+				stays_dead = false;
 			}
 		}
 	}

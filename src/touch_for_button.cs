@@ -62,8 +62,8 @@ public class touch_for_button : MonoBehaviour {
 	{
 		string nameOfLevel = PlayerPrefs.GetString ("nameOfLevel");
 
-		float long_time = 0.0f;
 		float centieme = 0.0f;
+		float millieme = 0.0f;
 		int minute = 0; 
 
 
@@ -71,19 +71,19 @@ public class touch_for_button : MonoBehaviour {
 		string centieme_fix = null;
 		string millieme_fix = null;
 
-		long_time = PlayerPrefs.GetFloat (nameOfLevel + "Recordcentieme");
+		centieme = PlayerPrefs.GetFloat (nameOfLevel + "Recordcentieme");
 
-		centieme = PlayerPrefs.GetFloat (nameOfLevel + "Recordmillieme");
+		millieme = PlayerPrefs.GetFloat (nameOfLevel + "Recordmillieme");
 
 		minute = PlayerPrefs.GetInt (nameOfLevel + "Recordminute");
 
 
 
-		if (centieme < 10)
+		if (millieme < 10)
 			millieme_fix = "0";
 		else
 			millieme_fix = null;
-		if (long_time < 10)
+		if (centieme < 10)
 			centieme_fix = "0";
 		else
 			centieme_fix = null;
@@ -91,8 +91,8 @@ public class touch_for_button : MonoBehaviour {
 			minute_fix = "0";
 		else
 			minute_fix = null;
-		if (long_time != 0.0f || minute != 0 || centieme != 0.0f)
-			GetComponent<Text> ().text = ((PlayerPrefs.GetString ("language") == "français") ? "Meilleur temps" :((PlayerPrefs.GetString ("language") == "english") ? "Best time":"最好的时间" )) +": "+ minute_fix + minute +":"+ centieme_fix + ((int)long_time) + ":" + millieme_fix +((int)centieme);
+		if (centieme != 0.0f || minute != 0 || millieme != 0.0f)
+			GetComponent<Text> ().text = ((PlayerPrefs.GetString ("language") == "français") ? "Meilleur temps" :((PlayerPrefs.GetString ("language") == "english") ? "Best time":"最好的时间" )) +": "+ minute_fix + minute +":"+ centieme_fix + ((int)centieme) + ":" + millieme_fix +((int)millieme);
 		else
 			GetComponent<Text> ().text = string.Empty;
 
